@@ -6,10 +6,10 @@ using System.Net.Http;
 namespace PartnerApi.DalneNex
 {
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.20.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v11.0.0.0))")]
-    public class MarketArea2 
+    public class MarketArea 
     {
         [Newtonsoft.Json.JsonConstructor]
-        public MarketArea2(string id, string isoFormat, string locale, string name)
+        public MarketArea(string id, string isoFormat, string locale, string name)
         {
             Id = id;
             IsoFormat = isoFormat;
