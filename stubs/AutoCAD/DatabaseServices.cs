@@ -1,0 +1,151 @@
+// Stand-in for AutoCAD's .NET API (see ApplicationServices.cs): an in-memory drawing database
+// whose objects get handles and keep the xdata they are given.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    public struct Handle
+    {
+        public Handle(long value) { Value = value; }
+
+        public long Value { get; }
+
+        public override string ToString() => Value.ToString("X");
+    }
+
+    public struct ObjectId
+    {
+        internal ObjectId(Database database, Handle handle) { Database = database; Handle = handle; }
+
+        public Database Database { get; }
+
+        public Handle Handle { get; }
+
+        public bool IsNull => Database == null;
+
+        public static ObjectId Null => default(ObjectId);
+    }
+
+    public enum OpenMode { ForRead, ForWrite, ForNotify }
+
+    public struct TypedValue
+    {
+        public TypedValue(int typeCode, object value) { TypeCode = (short)typeCode; Value = value; }
+
+        public short TypeCode { get; }
+
+        public object Value { get; }
+    }
+
+    public enum DxfCode { ExtendedDataRegAppName = 1001, ExtendedDataAsciiString = 1000 }
+
+    public class ResultBuffer : IEnumerable<TypedValue>, IDisposable
+    {
+        private readonly List<TypedValue> _values;
+
+        public ResultBuffer(params TypedValue[] values) { _values = values.ToList(); }
+
+        public void Add(TypedValue value) => _values.Add(value);
+
+        public TypedValue[] AsArray() => _values.ToArray();
+
+        public IEnumerator<TypedValue> GetEnumerator() => _values.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => _values.GetEnumerator();
+
+        public void Dispose() { }
+    }
+
+    public class DBObject : IDisposable
+    {
+        private TypedValue[] _xData = new TypedValue[0];
+
+        public ObjectId ObjectId { get; internal set; }
+
+        public Handle Handle => ObjectId.Handle;
+
+        /// <summary>
+        /// Setting xdata replaces what this object held for the applications named in it, as
+        /// AutoCAD does; reading gives all of it, or null when there is none.
+        /// </summary>
+        public ResultBuffer XData
+        {
+            get => _xData.Length == 0 ? null : new ResultBuffer(_xData);
+            set
+            {
+                var given = Split(value.AsArray());
+                _xData = Split(_xData).Where(app => !given.Any(g => Equals(g[0].Value, app[0].Value))).Concat(given).SelectMany(app => app).ToArray();
+            }
+        }
+
+        private static List<TypedValue[]> Split(TypedValue[] values)
+        {
+            var apps = new List<TypedValue[]>();
+            for (int i = 0; i < values.Length; i++)
+                if (values[i].TypeCode == (short)DxfCode.ExtendedDataRegAppName)
+                    apps.Add(values.Skip(i).TakeWhile((v, n) => n == 0 || v.TypeCode != (short)DxfCode.ExtendedDataRegAppName).ToArray());
+            return apps;
+        }
+
+        public void Dispose() { }
+    }
+
+    public class Entity : DBObject
+    {
+    }
+
+    public class Database
+    {
+        private readonly Dictionary<long, DBObject> _objects = new Dictionary<long, DBObject>();
+        private long _nextHandle = 0x100;
+
+        public Database() { TransactionManager = new TransactionManager(this); }
+
+        public TransactionManager TransactionManager { get; }
+
+        /// <summary>Adds an object to the drawing and gives it the next free handle.</summary>
+        public ObjectId Add(DBObject value)
+        {
+            value.ObjectId = new ObjectId(this, new Handle(_nextHandle++));
+            _objects[value.Handle.Value] = value;
+            return value.ObjectId;
+        }
+
+        /// <summary>The object last added, or ObjectId.Null in an empty drawing.</summary>
+        public ObjectId LastObjectId => _objects.Count == 0 ? ObjectId.Null : _objects.Values.Last().ObjectId;
+
+        public bool TryGetObjectId(Handle handle, out ObjectId id)
+        {
+            id = _objects.TryGetValue(handle.Value, out var value) ? value.ObjectId : ObjectId.Null;
+            return !id.IsNull;
+        }
+
+        internal DBObject Get(ObjectId id) => id.Database == this && _objects.TryGetValue(id.Handle.Value, out var value)
+            ? value : throw new ArgumentException("eUnknownHandle");
+    }
+
+    public class TransactionManager
+    {
+        private readonly Database _database;
+
+        internal TransactionManager(Database database) { _database = database; }
+
+        public Transaction StartTransaction() => new Transaction(_database);
+    }
+
+    public class Transaction : IDisposable
+    {
+        private readonly Database _database;
+
+        internal Transaction(Database database) { _database = database; }
+
+        public DBObject GetObject(ObjectId id, OpenMode mode) => _database.Get(id);
+
+        public void Commit() { }
+
+        public void Dispose() { }
+    }
+}

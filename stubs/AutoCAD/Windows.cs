@@ -1,0 +1,91 @@
+// Stand-in for AutoCAD's ribbon API (Autodesk.Windows, see ApplicationServices.cs): the ribbon
+// control tree, kept as it is built. AutoCAD types the button images as WPF ImageSource; here
+// they are kept as the objects given, so a ribbon can be built where WPF does not run.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Input;
+
+namespace Autodesk.Windows
+{
+    public static class ComponentManager
+    {
+        public static RibbonControl Ribbon { get; set; } = new RibbonControl();
+
+        public static event EventHandler ItemInitialized;
+
+        /// <summary>Raises ItemInitialized, as AutoCAD does when its user interface items are ready.</summary>
+        public static void RaiseItemInitialized() => ItemInitialized?.Invoke(null, EventArgs.Empty);
+    }
+
+    public class RibbonControl
+    {
+        public ObservableCollection<RibbonTab> Tabs { get; } = new ObservableCollection<RibbonTab>();
+
+        public RibbonTab ActiveTab { get; set; }
+
+        public RibbonTab FindTab(string id) => Tabs.FirstOrDefault(tab => tab.Id == id);
+    }
+
+    public class RibbonTab
+    {
+        public string Id { get; set; }
+
+        public string Title { get; set; }
+
+        public bool IsActive { get; set; }
+
+        public ObservableCollection<RibbonPanel> Panels { get; } = new ObservableCollection<RibbonPanel>();
+    }
+
+    public class RibbonPanel
+    {
+        public RibbonPanelSource Source { get; set; }
+    }
+
+    public class RibbonPanelSource
+    {
+        public string Id { get; set; }
+
+        public string Title { get; set; }
+
+        public ObservableCollection<RibbonItem> Items { get; } = new ObservableCollection<RibbonItem>();
+    }
+
+    public enum RibbonItemSize { Standard, Large }
+
+    public enum Orientation { Horizontal, Vertical }
+
+    public class RibbonItem
+    {
+        public string Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string Text { get; set; }
+
+        public string Description { get; set; }
+
+        public object ToolTip { get; set; }
+
+        public object Image { get; set; }
+
+        public object LargeImage { get; set; }
+
+        public bool ShowText { get; set; }
+
+        public bool ShowImage { get; set; }
+
+        public RibbonItemSize Size { get; set; }
+
+        public Orientation Orientation { get; set; }
+    }
+
+    public class RibbonButton : RibbonItem
+    {
+        public object CommandParameter { get; set; }
+
+        public ICommand CommandHandler { get; set; }
+    }
+}
