@@ -24,15 +24,13 @@ namespace PartnerApi.DalneNex
     /// <summary>A downloaded file: its status, headers and body stream.</summary>
     public class FileResponse : IDisposable
     {
-        private readonly IDisposable _client;
         private readonly IDisposable _response;
 
-        public FileResponse(int statusCode, IReadOnlyDictionary<string, IEnumerable<string>> headers, System.IO.Stream stream, IDisposable client, IDisposable response)
+        public FileResponse(int statusCode, IReadOnlyDictionary<string, IEnumerable<string>> headers, System.IO.Stream stream, IDisposable response)
         {
             StatusCode = statusCode;
             Headers = headers;
             Stream = stream;
-            _client = client;
             _response = response;
         }
 
@@ -46,7 +44,6 @@ namespace PartnerApi.DalneNex
         {
             Stream?.Dispose();
             _response?.Dispose();
-            _client?.Dispose();
         }
     }
 }
