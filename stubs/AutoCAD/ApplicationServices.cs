@@ -1,14 +1,22 @@
 // Stand-in for AutoCAD's .NET API (the host program that loads the plug-in), which no registry
 // serves. It keeps in memory what it is told: documents, their databases and the command strings
 // sent to them. It renders and computes nothing that AutoCAD would.
+using System;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
 
 namespace Autodesk.AutoCAD.ApplicationServices
 {
     public class Document
     {
         public Database Database { get; } = new Database();
+
+        public Editor Editor { get; } = new Editor();
+
+        public TransactionManager TransactionManager => Database.TransactionManager;
+
+        public IDisposable LockDocument() => new ResultBuffer();
 
         /// <summary>The command strings sent with SendStringToExecute, in order.</summary>
         public List<string> SentCommands { get; } = new List<string>();
@@ -23,17 +31,49 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
         public Document MdiActiveDocument { get; set; }
 
+        public event DocumentCollectionEventHandler DocumentActivated;
+
+        public event DocumentDestroyedEventHandler DocumentDestroyed;
+
         /// <summary>Opens a new empty drawing and makes it the active one.</summary>
         public Document Add(string templateFileName)
         {
             MdiActiveDocument = new Document();
+            DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs { Document = MdiActiveDocument });
             return MdiActiveDocument;
         }
+
+        /// <summary>Closes the active drawing.</summary>
+        public void CloseActive()
+        {
+            MdiActiveDocument = null;
+            DocumentDestroyed?.Invoke(this, new DocumentDestroyedEventArgs());
+        }
     }
+
+    public class DocumentCollectionEventArgs : EventArgs
+    {
+        public Document Document { get; set; }
+    }
+
+    public class DocumentDestroyedEventArgs : EventArgs
+    {
+    }
+
+    public delegate void DocumentCollectionEventHandler(object sender, DocumentCollectionEventArgs e);
+
+    public delegate void DocumentDestroyedEventHandler(object sender, DocumentDestroyedEventArgs e);
 
     public static class Application
     {
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
+
+        /// <summary>The partial menu files loaded, by path.</summary>
+        public static List<string> PartialMenus { get; } = new List<string>();
+
+        public static void LoadPartialMenu(string fileName) => PartialMenus.Add(fileName);
+
+        public static void UnloadPartialMenu(string fileName) => PartialMenus.Remove(fileName);
     }
 }
 

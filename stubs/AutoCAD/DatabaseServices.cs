@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -90,11 +91,52 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return apps;
         }
 
+        public bool IsErased { get; private set; }
+
+        /// <summary>Removes the object from its database.</summary>
+        public void Erase()
+        {
+            IsErased = true;
+            ObjectId.Database?.Remove(this);
+        }
+
         public void Dispose() { }
     }
 
     public class Entity : DBObject
     {
+        public int ColorIndex { get; set; } = 256;
+    }
+
+    public class Line : Entity
+    {
+        public Line(Point3d start, Point3d end) { StartPoint = start; EndPoint = end; }
+
+        public Point3d StartPoint { get; }
+
+        public Point3d EndPoint { get; }
+    }
+
+    /// <summary>A block definition, or the model space that holds the drawing's entities.</summary>
+    public class BlockTableRecord : DBObject
+    {
+        public string Name { get; set; }
+
+        /// <summary>The file the definition was read from, if any.</summary>
+        public string SourceFileName { get; set; }
+
+        public ObjectId AppendEntity(Entity entity) => ObjectId.Database.Add(entity);
+    }
+
+    public class BlockReference : Entity
+    {
+        public BlockReference(Point3d position, ObjectId blockTableRecord) { Position = position; BlockId = blockTableRecord; }
+
+        public Point3d Position { get; }
+
+        public ObjectId BlockId { get; }
+
+        public Matrix3d BlockTransform => Matrix3d.Displacement(new Vector3d(Position.X, Position.Y, Position.Z));
     }
 
     public class Database
@@ -102,7 +144,18 @@ namespace Autodesk.AutoCAD.DatabaseServices
         private readonly Dictionary<long, DBObject> _objects = new Dictionary<long, DBObject>();
         private long _nextHandle = 0x100;
 
-        public Database() { TransactionManager = new TransactionManager(this); }
+        public Database()
+        {
+            TransactionManager = new TransactionManager(this);
+            CurrentSpaceId = Add(new BlockTableRecord { Name = "*Model_Space" });
+        }
+
+        public ObjectId CurrentSpaceId { get; }
+
+        /// <summary>The objects in the drawing, in the order they were added.</summary>
+        public IEnumerable<DBObject> Objects => _objects.Values;
+
+        internal void Remove(DBObject value) => _objects.Remove(value.Handle.Value);
 
         public TransactionManager TransactionManager { get; }
 
@@ -145,6 +198,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public DBObject GetObject(ObjectId id, OpenMode mode) => _database.Get(id);
 
         public void Commit() { }
+
+        public void Abort() { }
 
         public void Dispose() { }
     }

@@ -20,4 +20,9 @@ namespace Autodesk.AutoCAD.Runtime
 
         public string GlobalName { get; }
     }
+
+    public class Exception : System.Exception
+    {
+        public Exception(string message) : base(message) { }
+    }
 }
