@@ -12,7 +12,7 @@ using Autodesk.AutoCAD.ApplicationServices.Core;
 using BelviLix.Plugins.Models.AHU;
 using BelviLix.Plugins.CAD.AHU;
 using BelviLix.Plugins.CAD.Utils;
-using BelviLix.Plugins.Models.Spaces;
+using BelviLix.Plugins.Models.CustomerData;
 using BelviLix.Plugins.MagiCOM;
 using BelviLix.Plugins.Models;
 using BelviLix.Plugins.CAD.ACAD;
@@ -48,6 +48,7 @@ namespace BelviLix.Plugins.CAD.UI
 		private static bool cuixLoaded;
 		public CADAhuPluginApplication() : base()
 		{
+			RibbonApplication.CommandHandler = new CommandHandler();
 			// The value returned by Set is stored, and the document event handlers below keep it
 			// in step with whichever drawing becomes active.
 			this.PlatformSettings = PlatformSettings.Set(MagiComUtils.GetMagiComUtilsInstance().ReadPlatformSettings());

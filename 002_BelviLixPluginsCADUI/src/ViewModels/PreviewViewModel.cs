@@ -33,7 +33,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
         /// must not run after Dispose.
         /// </summary>
         private GraphicsSystemPreview graphicsPreview = null;
-        private BelviLix.Plugins.CAD.Utils.GraphicsSystemPreviewControl graphicsPreviewControl = null;
+        private BelviLix.Plugins.CAD.UI.GraphicsSystemPreviewControl graphicsPreviewControl = null;
         /// <summary>
         /// This is the active document at construction. UpdatePreview locks and transacts on
         /// whichever document is active at that moment but reads CurrentSpaceId from this one, so
@@ -66,7 +66,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
 
             // Create graphics preview control for user control.
             // This is required to ensure that preview works in right way.
-            GraphicsPreviewControl = new BelviLix.Plugins.CAD.Utils.GraphicsSystemPreviewControl();
+            GraphicsPreviewControl = new BelviLix.Plugins.CAD.UI.GraphicsSystemPreviewControl();
             // Reading Handle forces the control's window to be created, even before it is
             // parented. Init below therefore gets a real window handle, and the explicit size
             // keeps that window non-empty.
@@ -74,7 +74,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
             graphicsPreview = new GraphicsSystemPreview();
             document = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
             graphicsPreview.Init(document, GraphicsPreviewControl.Handle);
-            GraphicsPreviewControl.SetGsPreview(graphicsPreview);
+            GraphicsPreviewControl.SetGSPreview(graphicsPreview);
 
             // In the constructor ahu is still null, so this call returns at the cast check without
             // drawing anything.
@@ -118,7 +118,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
         /// <summary>
         /// GraphicsPreviewControl
         /// </summary>
-        public BelviLix.Plugins.CAD.Utils.GraphicsSystemPreviewControl GraphicsPreviewControl
+        public BelviLix.Plugins.CAD.UI.GraphicsSystemPreviewControl GraphicsPreviewControl
         {
             get { return graphicsPreviewControl; }
             set { graphicsPreviewControl = value; }

@@ -30,8 +30,6 @@ namespace BelviLix.Plugins.CAD.AHU
 
         public List<AhuInstance> Instances { get; set; } = new List<AhuInstance>();
 
-        public List<BelviLixAhuConnection> Connections { get; set; } = new List<BelviLixAhuConnection>();
-
         [XmlIgnore]
         public bool DxfBlockCreatedOnce { get; set; }
 
@@ -44,29 +42,17 @@ namespace BelviLix.Plugins.CAD.AHU
         }
 
         /// <summary>
-        /// Inserts a reference to the unit's block, read from its DXF file when the drawing has
-        /// no block of that name yet, saves the unit with it and makes it the parent of its
-        /// components. False when there is no drawing or no block.
+        /// Inserts a reference to the unit's block, saves the unit with it and makes it the parent
+        /// of its components. False when there is no drawing or no block.
         /// </summary>
         public bool Install()
         {
-            var document = CADApplication.DocumentManager.MdiActiveDocument;
-            if (document == null)
+            if (CADApplication.DocumentManager.MdiActiveDocument == null)
                 return false;
 
-            string blockName = ACADUtils.GetSafeBlockNameFromDxfFileName(string.IsNullOrEmpty(DxfFileName) ? ID + ".dxf" : DxfFileName);
-            string blockHandle = ACADUtils.FindBlockByName(blockName);
-            if (!AcadHandlesList.IsRealAcadHandle(blockHandle))
-                blockHandle = ACADUtils.InsertDxfBlock(CustomerSpecificData.GetApplicationTempFilePath(DxfFileName ?? string.Empty), blockName);
-            if (!AcadHandlesList.IsRealAcadHandle(blockHandle))
+            Handle = ACADUtils.InsertDxfBlockReference(DxfFileName ?? ID + ".dxf", new Point3d(X, Y, Z));
+            if (string.IsNullOrEmpty(Handle))
                 return false;
-
-            using (var transaction = document.TransactionManager.StartTransaction())
-            {
-                var space = (BlockTableRecord)transaction.GetObject(document.Database.CurrentSpaceId, OpenMode.ForWrite);
-                Handle = space.AppendEntity(new BlockReference(new Point3d(X, Y, Z), ACADUtils.GetObjectId(blockHandle))).Handle.ToString();
-                transaction.Commit();
-            }
             foreach (var component in Childs.OfType<BelviLixAhuComponent>())
                 component.ParentHandle = Handle;
             SaveAhu();

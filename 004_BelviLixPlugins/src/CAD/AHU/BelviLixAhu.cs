@@ -56,7 +56,6 @@ namespace BelviLix.Plugins.CAD.AHU
             {
                 MagiPartType = newBelviLixAhu.MagiPartType;
                 Instances = newBelviLixAhu.Instances;
-                Connections = newBelviLixAhu.Connections;
             }
             SaveAhu();
         }

@@ -6,6 +6,7 @@ using System.Windows.Media;
 using System.Windows.Media.Media3D;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
+using BelviLix.Plugins.Models.CustomerData;
 using CADApplication = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace BelviLix.Plugins.CAD.Utils
@@ -59,6 +60,30 @@ namespace BelviLix.Plugins.CAD.Utils
                 return string.Empty;
             var block = new BlockTableRecord { Name = blockName, SourceFileName = dxfFileName };
             return CADApplication.DocumentManager.MdiActiveDocument.Database.Add(block).Handle.ToString();
+        }
+
+        /// <summary>
+        /// Adds a reference to the block of the DXF file, read from the temporary folder when the
+        /// drawing has no block of that name yet, to the current space. Its handle, or an empty
+        /// string when there is no block.
+        /// </summary>
+        public static string InsertDxfBlockReference(string dxfFileName, Point3d position)
+        {
+            string blockName = GetSafeBlockNameFromDxfFileName(dxfFileName);
+            string blockHandle = FindBlockByName(blockName);
+            if (!AcadHandlesList.IsRealAcadHandle(blockHandle))
+                blockHandle = InsertDxfBlock(CustomerSpecificData.GetApplicationTempFilePath(dxfFileName), blockName);
+            if (!AcadHandlesList.IsRealAcadHandle(blockHandle))
+                return string.Empty;
+
+            var document = CADApplication.DocumentManager.MdiActiveDocument;
+            using (var transaction = document.TransactionManager.StartTransaction())
+            {
+                var space = (BlockTableRecord)transaction.GetObject(document.Database.CurrentSpaceId, OpenMode.ForWrite);
+                string handle = space.AppendEntity(new BlockReference(position, GetObjectId(blockHandle))).Handle.ToString();
+                transaction.Commit();
+                return handle;
+            }
         }
 
         /// <summary>

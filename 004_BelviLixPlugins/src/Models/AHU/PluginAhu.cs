@@ -73,6 +73,9 @@ namespace BelviLix.Plugins.Models.AHU
 
         public List<AirDevice> AirDevices { get; set; } = new List<AirDevice>();
 
+        /// <summary>Where the ducts join the unit, in the unit's own coordinates.</summary>
+        public List<CAD.AHU.BelviLixAhuConnection> Connections { get; set; } = new List<CAD.AHU.BelviLixAhuConnection>();
+
         [XmlIgnore]
         public CustomerData.CustomerData CustomerData { get; set; }
 

@@ -1,0 +1,120 @@
+using System;
+using System.Drawing;
+using System.Windows.Media.Media3D;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.GraphicsInterface;
+using View = Autodesk.AutoCAD.GraphicsSystem.View;
+
+namespace BelviLix.Plugins.CAD.Utils
+{
+    /// <summary>
+    /// A graphics system view of the document that draws into a window: it shows the entities
+    /// added, and the mouse turns (left button), pans (middle button) and zooms (wheel) it.
+    /// </summary>
+    public class GraphicsSystemPreview : IDisposable
+    {
+        private View view;
+        private Point lastMouse;
+        private Point3d extentsMin, extentsMax;
+
+        public Document Document { get; private set; }
+
+        /// <summary>Creates the view in the window of the given handle.</summary>
+        public void Init(Document document, IntPtr windowHandle)
+        {
+            Document = document;
+            view = new View { Window = windowHandle };
+        }
+
+        public void ErasePreview()
+        {
+            view.EraseAll();
+            extentsMin = extentsMax = new Point3d(0, 0, 0);
+        }
+
+        public void SetVisualStyle(VisualStyleType visualStyle)
+        {
+            view.VisualStyle = visualStyle;
+        }
+
+        public void AddEntity(Entity entity)
+        {
+            view.Add(entity);
+        }
+
+        /// <summary>Adds the entity with the extents to zoom to, in drawing coordinates.</summary>
+        public void AddEntity(Entity entity, Point3D min, Point3D max)
+        {
+            view.Add(entity);
+            extentsMin = new Point3d(min.X, min.Y, min.Z);
+            extentsMax = new Point3d(max.X, max.Y, max.Z);
+        }
+
+        /// <summary>Looks along the given direction.</summary>
+        public void SetView(Vector3D direction)
+        {
+            view.ViewDirection = new Vector3d(direction.X, direction.Y, direction.Z);
+        }
+
+        public void ZoomExtents()
+        {
+            view.ZoomExtents(extentsMin, extentsMax);
+        }
+
+        public void ZoomView(double factor)
+        {
+            view.Zoom(factor);
+        }
+
+        public void RefreshView()
+        {
+            view.Invalidate();
+            view.Update();
+        }
+
+        public void OnSizeChanged(Size size)
+        {
+            view.Width = size.Width;
+            view.Height = size.Height;
+            RefreshView();
+        }
+
+        public void OnMouseDown(bool left, bool middle, bool right, Point location)
+        {
+            lastMouse = location;
+        }
+
+        public void OnMouseUp(bool left, bool middle, bool right, Point location)
+        {
+            lastMouse = location;
+        }
+
+        /// <summary>A drag with the left button turns the view, with the middle button pans it.</summary>
+        public void OnMouseMove(bool left, bool middle, bool right, Point location, Size clientSize)
+        {
+            double dx = location.X - lastMouse.X, dy = location.Y - lastMouse.Y;
+            if (left && clientSize.Width > 0 && clientSize.Height > 0)
+                view.Orbit(Math.PI * dx / clientSize.Width, Math.PI * dy / clientSize.Height);
+            else if (middle)
+                view.Dolly(-dx, dy, 0);
+            lastMouse = location;
+            if (left || middle)
+                RefreshView();
+        }
+
+        /// <summary>Each wheel notch (120) zooms by a tenth.</summary>
+        public void OnMouseWheel(int delta)
+        {
+            view.Zoom(Math.Pow(1.1, delta / 120.0));
+            RefreshView();
+        }
+
+        public void Dispose()
+        {
+            view?.Dispose();
+            view = null;
+        }
+    }
+}
