@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.Windows;
+using BelviLix.Plugins.Application.ViewModels;
+using BelviLix.Plugins.CAD.AHU;
+using BelviLix.Plugins.CAD.UI;
+using BelviLix.Plugins.CAD.Utils;
+using BelviLix.Plugins.Models.AHU;
+using BelviLix.Plugins.Models.CustomerData;
+using BelviLix.Plugins.Models.Ventilation;
+using BelviLix.Tests.Plugins;
+using MagiCOM.Host;
+using Xunit;
+using CADApplication = Autodesk.AutoCAD.ApplicationServices.Application;
+
+namespace BelviLix.Tests.CADUI
+{
+    public class CADAhuPluginApplicationTests
+    {
+        private static object Call(CADAhuPluginApplication application, string method, params object[] arguments)
+        {
+            return typeof(CADAhuPluginApplication).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, arguments);
+        }
+
+        private static List<InstallPluginAhuViewModel> ViewModels(params PluginAhu[] units)
+        {
+            return units.SelectMany(a => new[] { a }.Concat(a.Childs)).Select(a => new InstallPluginAhuViewModel(a)).ToList();
+        }
+
+        [Fact]
+        public void InstallProductsPlacesUnitsComponentsAndAirDevices()
+        {
+            MagiComHost.Reset();
+            var customerData = AhuFrameworkTests.TalneFenCustomerData();
+            Directory.CreateDirectory(CustomerSpecificData.ApplicationTempFolder);
+            foreach (string dxf in new[] { "A1.dxf", "C1.dxf", "G.dxf", "D.dxf" })
+                File.WriteAllText(CustomerSpecificData.GetApplicationTempFilePath(dxf), "0\nEOF\n");
+            var document = CADApplication.DocumentManager.Add(null);
+            var application = new CADAhuPluginApplication { CustomerData = customerData };
+            var first = AhuFrameworkTests.Unit("A1", "SUPPLY", new BelviLixAhuComponent { ID = "C1" }, new BelviLixAhuComponent { ID = "D", McDbId = "db-1", DxfFileName = "D.dxf" });
+            var second = AhuFrameworkTests.Unit("A1", "EXHAUST");
+            var notSelected = AhuFrameworkTests.Unit("A1", "RETURN");
+            notSelected.Selected = false;
+            second.AirDevices.Add(new AirDevice { Name = "Grille", DxfFileName = "G.dxf" });
+            foreach (var unit in new[] { first, second, notSelected }.SelectMany(a => new[] { a }.Concat(a.Childs)))
+                unit.CustomerData = customerData;
+
+            Call(application, "InstallProducts", ViewModels(first, second, notSelected), InstallViewMode.Install);
+
+            var references = document.Database.Objects.OfType<BlockReference>().ToList();
+            Assert.Equal(5, references.Count);
+            Assert.Null(notSelected.Handle);
+            Assert.Equal(first.Handle, ((BelviLixAhuComponent)first.Childs[0]).ParentHandle);
+            Assert.Equal(second.Handle, first.RelatedAhusHandle);
+            Assert.Equal(first.Handle, ((BelviLixAhu)BaseBelviLixAhu.Load(second.Handle, customerData)).RelatedAhusHandle);
+            Assert.Equal(second.Handle, XDataUtils.GetXData(references.Last().Handle.ToString(), "TalneFenBelviLixPlugin", "ParentAhuHandle"));
+        }
+
+        [Fact]
+        public void AirDevicesAreClonedPerInstanceOfSelectedUnits()
+        {
+            var application = new CADAhuPluginApplication();
+            var unit = AhuFrameworkTests.Unit("A1", "SUPPLY");
+            unit.Instances = new List<AhuInstance> { new AhuInstance { VariantId = "X", AirFlow = 500 }, new AhuInstance { VariantId = "X", AirFlow = 700 }, new AhuInstance { VariantId = "Z", AirFlow = 1 } };
+            var other = AhuFrameworkTests.Unit("A2", "SUPPLY");
+            other.Selected = false;
+            var project = new AhuProject { AirDevices = { new Fan { Name = "Fan", DeviceType = AirDeviceType.RoofFan, Variants = { new AirDeviceVariant { ProductCodeAll = "X" }, new AirDeviceVariant { ProductCodeAll = "Y" } } } } };
+
+            var devices = (List<AirDevice>)Call(application, "CollectAirDevicesForAirHandlingUnits", ViewModels(unit, other), project);
+
+            Assert.Equal(new[] { 500f, 700f }, devices.Select(d => d.Variants.Single().AirFlow));
+            Assert.All(devices, d => Assert.Equal("1", Assert.IsType<Fan>(d).Variants[0].Selected));
+            Assert.Equal(devices, unit.AirDevices);
+            Assert.Empty(other.AirDevices);
+            Assert.Equal(2, project.AirDevices[0].Variants.Count);
+            Assert.Empty((List<AirDevice>)Call(application, "CollectAirDevicesForAirHandlingUnits", ViewModels(unit), new AhuProject()));
+        }
+
+        [Fact]
+        public void ComponentsAreMappedOnlyWhenTheirCountGrowsOrOneIsRemoved()
+        {
+            var application = new CADAhuPluginApplication();
+            var placed = AhuFrameworkTests.Unit("A1", "SUPPLY", new BelviLixAhuComponent(), new BelviLixAhuComponent());
+            placed.Handle = "2A";
+            var same = AhuFrameworkTests.Unit("A1", "SUPPLY", new BelviLixAhuComponent(), new BelviLixAhuComponent());
+            var more = AhuFrameworkTests.Unit("A1", "SUPPLY", new BelviLixAhuComponent(), new BelviLixAhuComponent(), new BelviLixAhuComponent());
+
+            Assert.False((bool)Call(application, "MapComponentsToAhu", placed, same));
+            Assert.Null(((BelviLixAhuComponent)same.Childs[0]).ParentHandle);
+            Assert.True((bool)Call(application, "MapComponentsToAhu", placed, more));
+            Assert.All(more.Childs, c => Assert.Equal("2A", ((BelviLixAhuComponent)c).ParentHandle));
+
+            placed.Childs[1].UpdateAction = UpdateActions.Remove;
+            Assert.True((bool)Call(application, "MapComponentsToAhu", placed, same));
+        }
+
+        [Fact]
+        public void RibbonButtonSendsItsCommandToTheActiveDrawing()
+        {
+            var document = CADApplication.DocumentManager.Add(null);
+            var handler = new CommandHandler();
+            var button = new RibbonButton { Name = "Import", CommandParameter = "TALNEFEN_IMPORT" };
+
+            Assert.True(handler.CanExecute(button));
+            Assert.False(handler.CanExecute(new RibbonButton()));
+            Assert.False(handler.CanExecute("TALNEFEN_IMPORT"));
+            handler.Execute(button);
+            handler.Execute("TALNEFEN_VIEW");
+            Assert.Equal(new[] { "TALNEFEN_IMPORT " }, document.SentCommands);
+        }
+    }
+}
