@@ -19,14 +19,16 @@ using BelviLix.Plugins.TalneFen.ConnectionModule;
 using BelviLix.Plugins.Extensions;
 using BelviLix.Plugins.MagiCOM;
 using BelviLix.Plugins.Models;
+using BelviLix.Plugins.Models.CustomerData;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows;
+using Exception = System.Exception;
 
 namespace LanriRa.ACADApplication
 {
-    public class CustomerAhuPluginApplication : CADAhuPluginApplication
+    public class CustomerAhuPluginApplication : CADAhuPluginApplication, IExtensionApplication
     {
         /// <summary>
         /// These names are what users type at the command line, and CreatePluginRibbon reuses them
@@ -90,6 +92,13 @@ namespace LanriRa.ACADApplication
                 {
                     this.CustomerData.XMLDownloadUrl = "http://testserver.example/TalneFen/Tempfiles/";
                     this.CustomerData.WebApplicationUrl = "http://testserver.example/TalneFen/CAD2015.aspx";
+                }
+                // The WebToolAddress setting, empty unless the host's configuration sets it,
+                // points the web tool at another server.
+                if (!string.IsNullOrEmpty(Settings.Default.WebToolAddress))
+                {
+                    this.CustomerData.XMLDownloadUrl = Settings.Default.WebToolAddress + "Tempfiles/";
+                    this.CustomerData.WebApplicationUrl = Settings.Default.WebToolAddress + "CAD2015.aspx";
                 }
 
                 // The logout page is derived from whichever web address was chosen, by swapping

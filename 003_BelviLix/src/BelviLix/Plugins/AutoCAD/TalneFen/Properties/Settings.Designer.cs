@@ -12,5 +12,13 @@ namespace BelviLix.Plugins.AutoCAD.TalneFen.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string WebToolAddress {
+            get {
+                return ((string)(this["WebToolAddress"]));
+            }
+        }
     }
 }
