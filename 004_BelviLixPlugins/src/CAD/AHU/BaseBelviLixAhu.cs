@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -63,7 +62,7 @@ namespace BelviLix.Plugins.CAD.AHU
         public bool SaveAhu()
         {
             var writer = new StringWriter();
-            new XmlSerializer(typeof(PluginAhu), KnownTypes()).Serialize(writer, this);
+            Serializer.Serialize(writer, this);
             return XDataUtils.SetXData(Handle, CustomerData.XRecordApplicationName, CustomerData.XRecordVariableName, writer.ToString());
         }
 
@@ -73,7 +72,7 @@ namespace BelviLix.Plugins.CAD.AHU
             string xml = XDataUtils.GetXData(handle, customerData.XRecordApplicationName, customerData.XRecordVariableName);
             if (string.IsNullOrEmpty(xml))
                 return null;
-            var ahu = new XmlSerializer(typeof(PluginAhu), KnownTypes()).Deserialize(new StringReader(xml)) as BaseBelviLixAhu;
+            var ahu = Serializer.Deserialize(new StringReader(xml)) as BaseBelviLixAhu;
             if (ahu != null)
             {
                 ahu.Handle = handle;
@@ -96,9 +95,10 @@ namespace BelviLix.Plugins.CAD.AHU
             Handle = null;
         }
 
-        private static Type[] KnownTypes()
-        {
-            return AhuProject.GetKnownTypes().Concat(BelviLixAhu.GetKnownTypes()).ToArray();
-        }
+        // A serializer made with extra types is not cached by the framework, so it is made once.
+        private static XmlSerializer serializer;
+
+        private static XmlSerializer Serializer => serializer ??= new XmlSerializer(typeof(PluginAhu),
+            AhuProject.GetKnownTypes().Concat(BelviLixAhu.GetKnownTypes()).ToArray());
     }
 }

@@ -11,8 +11,15 @@ using CADApplication = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace BelviLix.Plugins.CAD.Utils
 {
+    /// <summary>
+    /// Helpers on the active drawing.
+    /// </summary>
     public static class ACADUtils
     {
+        /// <summary>
+        /// The id of the object with this hexadecimal handle in the active drawing, or
+        /// ObjectId.Null when the text is no handle or no object has it.
+        /// </summary>
         public static ObjectId GetObjectId(string handle)
         {
             var database = CADApplication.DocumentManager.MdiActiveDocument?.Database;
@@ -22,6 +29,9 @@ namespace BelviLix.Plugins.CAD.Utils
             return database.TryGetObjectId(new Handle(value), out ObjectId id) ? id : ObjectId.Null;
         }
 
+        /// <summary>
+        /// The object added last to the active drawing.
+        /// </summary>
         public static ObjectId GetLastObjectId()
         {
             return CADApplication.DocumentManager.MdiActiveDocument.Database.LastObjectId;
