@@ -42,18 +42,22 @@ namespace TalneFenHost
                             Console.WriteLine($"Ribbon {tab.Title} / {panel.Source.Title}: {button.Text} runs {button.CommandParameter}");
 
                 var commands = type.GetMethods().SelectMany(m => m.GetCustomAttributes<CommandMethodAttribute>().Select(a => new { a.GlobalName, Method = m })).ToList();
-                foreach (string argument in args)
+                var commandOfArgument = args.Select(a => commands.FirstOrDefault(c => c.GlobalName == a.ToUpperInvariant())).ToList();
+                for (int i = 0; i < args.Length; i++)
                 {
-                    var command = commands.FirstOrDefault(c => c.GlobalName == argument.ToUpperInvariant());
-                    if (command == null && argument == "all")
-                        document.Editor.Selections.Enqueue(document.Database.Objects.OfType<BlockReference>().Select(r => r.ObjectId).ToArray());
-                    else if (command == null)
-                        document.Editor.FileNames.Enqueue(Path.GetFullPath(argument));
-                }
-                foreach (var command in args.Select(a => commands.FirstOrDefault(c => c.GlobalName == a.ToUpperInvariant())).Where(c => c != null))
-                {
-                    Console.WriteLine("Command: " + command.GlobalName);
-                    command.Method.Invoke(application, null);
+                    if (commandOfArgument[i] == null)
+                        continue;
+                    // The input that follows a command is queued just before it runs, so "all"
+                    // picks the units that the commands before it placed.
+                    for (int j = i + 1; j < args.Length && commandOfArgument[j] == null; j++)
+                    {
+                        if (args[j] == "all")
+                            document.Editor.Selections.Enqueue(document.Database.Objects.OfType<BlockReference>().Select(r => r.ObjectId).ToArray());
+                        else
+                            document.Editor.FileNames.Enqueue(Path.GetFullPath(args[j]));
+                    }
+                    Console.WriteLine("Command: " + commandOfArgument[i].GlobalName);
+                    commandOfArgument[i].Method.Invoke(application, null);
                 }
 
                 document.Editor.Messages.ForEach(m => Console.WriteLine("Editor: " + m.Trim()));

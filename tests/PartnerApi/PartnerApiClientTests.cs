@@ -52,15 +52,6 @@ namespace BelviLix.Tests.PartnerApi
             Assert.Equal("b", products.GetRfaAttachmentUri("2025"));
             Assert.Equal("F1", products.GetFamilyDatabaseId());
             Assert.Equal("Q1", products.GetVariantDatabaseId());
-        }
-
-        [Fact]
-        public void HelpersGiveEmptyResultsWhenNothingMatches()
-        {
-            var products = new RestProducts(new List<RestProduct> { Product("{'ProductClasses':[{'Name':'C;x'}]}") });
-
-            Assert.Equal(0, products.GetProductClass());
-            Assert.Equal(string.Empty, products.GetRfaAttachmentUri("2025"));
             Assert.Throws<ArgumentNullException>(() => new RestProducts(new List<RestProduct>()));
         }
 

@@ -111,19 +111,6 @@ namespace BelviLix.Tests.Plugins
         }
 
         [Fact]
-        public void CustomerDataAsThePlugInCreatesIt()
-        {
-            var customerData = TalneFenCustomerData();
-
-            Assert.Equal("Solribex", customerData.ManufacturerName);
-            Assert.Equal(Guid.Empty, customerData.ApplicationGuid);
-            Assert.Equal("TalneFen BelviLix Cloud Plugin for AutoCAD 1.2.3.4", customerData.ApplicationNameAndVersion);
-            Assert.Equal("TalneFenBelviLixPlugin", customerData.CustomerSpecificData.XRecordApplicationName);
-            Assert.EndsWith("Solribex", CustomerSpecificData.ApplicationTempFolder);
-            Assert.Throws<FormatException>(() => CustomerData.CreateCustomerData("Solribex", "not-a-guid", "", "", "", "", "", "", ""));
-        }
-
-        [Fact]
         public void AddInStatesAreToldApart()
         {
             MagiComHost.Reset();

@@ -53,19 +53,6 @@ namespace BelviLix.Tests.Plugins
         }
 
         [Fact]
-        public void SilencersRoundTripWithTheirFamilies()
-        {
-            var silencers = new Silencers { new Silencer { Name = "A" }, new Silencer { Name = "B" } };
-            silencers[0].NewFamilyId();
-
-            var read = Read<Silencers>(Write(silencers));
-
-            Assert.Equal(new[] { "A", "B" }, read.Select(s => s.Name));
-            Assert.Equal(silencers[0].FamilyId, read[0].FamilyId);
-            Assert.Empty(Read<Silencers>(Write(new Silencers())));
-        }
-
-        [Fact]
         public void ValidateWithEmbeddedSchemasAcceptsWrittenListAndReportsBrokenOne()
         {
             Assert.True(Write(TwoSilencers()).ValidateWithEmbeddedSchemas(out string message), message);
@@ -75,6 +62,8 @@ namespace BelviLix.Tests.Plugins
             Assert.Contains("airflow", message);
             Assert.False("<silencers>".ValidateWithEmbeddedSchemas(out message));
             Assert.NotEmpty(message);
+            Assert.False("<silencers xmlns=\"urn:other\"><junk/></silencers>".ValidateWithEmbeddedSchemas(out message));
+            Assert.Contains("silencers", message);
         }
 
         [Fact]

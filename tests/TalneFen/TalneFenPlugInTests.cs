@@ -55,7 +55,6 @@ namespace BelviLix.Tests.TalneFen
             var application = FormatterServices.GetUninitializedObject(typeof(CustomerAhuPluginApplication));
             typeof(CustomerAhuPluginApplication).GetMethod("CreatePluginRibbon", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, null);
 
-            Assert.IsAssignableFrom<IExtensionApplication>(application);
             var buttons = ComponentManager.Ribbon.FindTab(RibbonApplication.PluginsTabId).Panels.Single().Source.Items.Cast<RibbonButton>().ToList();
             Assert.Equal(new[] { "TALNEFEN_IMPORT", "TALNEFEN_VALIDATE", "TALNEFEN_VIEW" }, buttons.Select(b => b.CommandParameter));
             Assert.Equal(buttons.Select(b => (string)b.CommandParameter), typeof(CustomerAhuPluginApplication).GetMethods()

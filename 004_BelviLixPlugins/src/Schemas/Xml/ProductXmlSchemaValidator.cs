@@ -12,11 +12,14 @@ namespace BelviLix.Plugins.Schemas.Xml
     public class ProductXmlSchemaValidator
     {
         /// <summary>
-        /// Returns false when the XML breaks a schema or can't be read; message then lists the errors.
+        /// Returns false when the XML breaks a schema, no schema covers it or it can't be read;
+        /// message then lists the errors.
         /// </summary>
         public bool ValidateWithEmbeddedSchemas(string xml, ref string message)
         {
             var settings = new XmlReaderSettings { ValidationType = ValidationType.Schema };
+            // Without the warnings, XML that no schema declares is read without a message.
+            settings.ValidationFlags |= XmlSchemaValidationFlags.ReportValidationWarnings;
             var assembly = Assembly.GetExecutingAssembly();
             foreach (var name in assembly.GetManifestResourceNames())
             {
