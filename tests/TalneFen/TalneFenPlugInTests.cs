@@ -13,11 +13,14 @@ using BelviLix.Plugins.Application.ViewModels;
 using BelviLix.Plugins.CAD;
 using BelviLix.Plugins.CAD.AHU;
 using BelviLix.Plugins.CAD.Ribbon;
+using BelviLix.Plugins.CAD.UI;
+using BelviLix.Plugins.CAD.Utils;
 using BelviLix.Plugins.Models.AHU;
 using BelviLix.Plugins.Models.CustomerData;
 using BelviLix.Plugins.TalneFen.ConnectionModule;
 using BelviLix.Tests.Plugins;
 using LanriRa.ACADApplication;
+using MagiCOM.Host;
 using Stubs.TalneFenWebTool;
 using Xunit;
 using static BelviLix.Plugins.MagiDefines;
@@ -70,12 +73,22 @@ namespace BelviLix.Tests.TalneFen
             string folder = Directory.CreateDirectory(CustomerSpecificData.ApplicationTempFolder).FullName;
             File.WriteAllText(Path.Combine(folder, "other.xml"), new AhuProject { Ahus = { new PluginAhu { ID = "X" } } }.ToXml(KnownTypes()));
             File.Delete(CustomerSpecificData.GetApplicationTempFilePath("AHU-1.dxf"));
+            File.Delete(CustomerSpecificData.GetApplicationTempFilePath("Grille.dxf"));
+            MagiComHost.Reset();
 
-            var imported = Assert.IsType<BelviLixAhu>(ImportUpToTheDialog(customerData, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample", "ahu.xml")).Ahus.Single());
+            var project = ImportUpToTheDialog(customerData, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample", "ahu.xml"));
+            var imported = Assert.IsType<BelviLixAhu>(project.Ahus.Single());
             Assert.Equal(BelviLixAhu.AirHandlingUnitPartType, imported.MagiPartType);
             Assert.Equal(250, imported.DesignValues.Single().PressureDrop);
             Assert.Same(customerData, imported.CustomerData);
-            Assert.True(File.Exists(CustomerSpecificData.GetApplicationTempFilePath("AHU-1.dxf")));
+
+            // What the install dialog's OK runs: the unit and its air device are placed from the copied drawings.
+            typeof(CADAhuPluginApplication).GetMethod("InstallProducts", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(new CADAhuPluginApplication { CustomerData = customerData }, new object[] { project.Ahus.Select(a => new InstallPluginAhuViewModel(a)).ToList(), InstallViewMode.Install });
+            var device = CADApplication.DocumentManager.MdiActiveDocument.Database.Objects.OfType<BlockReference>().Last();
+            Assert.NotEqual(imported.Handle, device.Handle.ToString());
+            Assert.Equal(imported.Handle, XDataUtils.GetXData(device.Handle.ToString(), customerData.XRecordApplicationName, imported.ParentAhuAttributeName));
+            Assert.Null(XDataUtils.GetXData(imported.Handle, customerData.XRecordApplicationName, imported.ParentAhuAttributeName));
 
             Assert.IsNotType<BelviLixAhu>(ImportUpToTheDialog(customerData, Path.Combine(folder, "other.xml")).Ahus.Single());
             Assert.Null(ImportUpToTheDialog(customerData, null));

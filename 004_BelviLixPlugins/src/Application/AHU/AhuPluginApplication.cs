@@ -41,8 +41,8 @@ namespace BelviLix.Plugins.Application.AHU
 
         /// <summary>
         /// Asks for a unit file of the dimensioning software and reads it with the known types;
-        /// null when the user cancels. The DXF drawings next to the file are copied to the
-        /// temporary folder the products are drawn from.
+        /// null when the user cancels. The DXF drawings of the units, their components and the air
+        /// devices, next to the file, are copied to the temporary folder the products are drawn from.
         /// </summary>
         public virtual AhuProject CommandImportAhu(CustomerData customerData, List<Type> knownTypes)
         {
@@ -53,12 +53,14 @@ namespace BelviLix.Plugins.Application.AHU
 
             AhuProject project = AhuProject.FromXml(File.ReadAllText(result.StringResult), knownTypes);
             Directory.CreateDirectory(CustomerSpecificData.ApplicationTempFolder);
-            foreach (PluginAhu ahu in project.Ahus.SelectMany(a => new[] { a }.Concat(a.Childs)))
+            var ahus = project.Ahus.SelectMany(a => new[] { a }.Concat(a.Childs)).ToList();
+            ahus.ForEach(a => a.CustomerData = customerData);
+            var airDevices = project.AirDevices.Concat(project.Ahus.SelectMany(a => a.AirDevices));
+            foreach (string dxfFileName in ahus.Select(a => a.DxfFileName).Concat(airDevices.Select(d => d.DxfFileName)))
             {
-                ahu.CustomerData = customerData;
-                string dxfFile = string.IsNullOrEmpty(ahu.DxfFileName) ? null : Path.Combine(Path.GetDirectoryName(result.StringResult), ahu.DxfFileName);
+                string dxfFile = string.IsNullOrEmpty(dxfFileName) ? null : Path.Combine(Path.GetDirectoryName(result.StringResult), dxfFileName);
                 if (File.Exists(dxfFile))
-                    File.Copy(dxfFile, CustomerSpecificData.GetApplicationTempFilePath(ahu.DxfFileName), true);
+                    File.Copy(dxfFile, CustomerSpecificData.GetApplicationTempFilePath(dxfFileName), true);
             }
             return project;
         }
