@@ -27,6 +27,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public bool IsNull => Database == null;
 
+        /// <summary>Erased objects leave this database at once, while AutoCAD keeps them, flagged.</summary>
+        public bool IsErased => !IsNull && !Database.TryGetObjectId(Handle, out _);
+
         public static ObjectId Null => default(ObjectId);
     }
 

@@ -60,6 +60,38 @@ namespace BelviLix.Tests.CADUI
         }
 
         [Fact]
+        public void UpdateKeepsEachUnitInItsBlockWithItsNewDataAndNewComponents()
+        {
+            MagiComHost.Reset();
+            var customerData = AhuFrameworkTests.TalneFenCustomerData();
+            Directory.CreateDirectory(CustomerSpecificData.ApplicationTempFolder);
+            foreach (string dxf in new[] { "A1.dxf", "C1.dxf", "C2.dxf" })
+                File.WriteAllText(CustomerSpecificData.GetApplicationTempFilePath(dxf), "0\nEOF\n");
+            var document = CADApplication.DocumentManager.Add(null);
+            var application = new CADAhuPluginApplication { CustomerData = customerData };
+            var placed = AhuFrameworkTests.Unit("A1", "SUPPLY", new BelviLixAhuComponent { ID = "C1", CustomerData = customerData });
+            placed.CustomerData = customerData;
+            Call(application, "InstallProducts", ViewModels(placed), InstallViewMode.Install);
+            // The dimensioned unit comes back with the placed unit's handle, new design values and a new component.
+            var knownTypes = AhuProject.GetKnownTypes().Concat(BelviLixAhu.GetKnownTypes()).ToList();
+            var updated = (BelviLixAhu)AhuProject.FromXml(new AhuProject { Ahus = { placed } }.ToXml(knownTypes), knownTypes).Ahus[0];
+            updated.CustomerData = customerData;
+            updated.UpdateAction = UpdateActions.Update;
+            updated.DesignValues.Add(new AhuDuctwork { AirFlow = 900 });
+            updated.Childs = new List<PluginAhu> { new BelviLixAhuComponent { ID = "C2", UpdateAction = UpdateActions.Remove, CustomerData = customerData } };
+
+            // The update dialog's OK, as OpenUpdateDialog runs it.
+            placed.Replace(application.FindPairBySystemType(placed, new List<PluginAhu> { updated }));
+            placed.RemoveChildren(true);
+            Call(application, "InstallProducts", ViewModels(updated), InstallViewMode.Update);
+
+            Assert.Equal(new[] { placed.Handle, ((BelviLixAhuComponent)updated.Childs[0]).Handle }, document.Database.Objects.OfType<BlockReference>().Select(r => r.Handle.ToString()));
+            var read = (BelviLixAhu)BaseBelviLixAhu.Load(placed.Handle, customerData);
+            Assert.Equal(900, read.DesignValues.Single().AirFlow);
+            Assert.Equal(placed.Handle, ((BelviLixAhuComponent)read.Childs.Single()).ParentHandle);
+        }
+
+        [Fact]
         public void AirDevicesAreClonedPerInstanceOfSelectedUnits()
         {
             var application = new CADAhuPluginApplication();

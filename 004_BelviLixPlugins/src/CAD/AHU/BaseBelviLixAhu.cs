@@ -41,15 +41,17 @@ namespace BelviLix.Plugins.CAD.AHU
         }
 
         /// <summary>
-        /// Inserts a reference to the unit's block, saves the unit with it and makes it the parent
-        /// of its components. False when there is no drawing or no block.
+        /// Inserts a reference to the unit's block, unless its handle is already in the drawing,
+        /// saves the unit with it and makes it the parent of its components. False when there is
+        /// no drawing or no block.
         /// </summary>
         public bool Install()
         {
             if (CADApplication.DocumentManager.MdiActiveDocument == null)
                 return false;
 
-            Handle = ACADUtils.InsertDxfBlockReference(DxfFileName ?? ID + ".dxf", new Point3d(X, Y, Z));
+            if (!AcadHandlesList.IsRealAcadHandle(Handle))
+                Handle = ACADUtils.InsertDxfBlockReference(DxfFileName ?? ID + ".dxf", new Point3d(X, Y, Z));
             if (string.IsNullOrEmpty(Handle))
                 return false;
             foreach (var component in Childs.OfType<BelviLixAhuComponent>())

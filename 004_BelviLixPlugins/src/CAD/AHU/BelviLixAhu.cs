@@ -46,10 +46,13 @@ namespace BelviLix.Plugins.CAD.AHU
             return utils.GetConnectedDucts(Handle).All(handle => utils.GetDuct(handle).AirFlow > 0);
         }
 
-        /// <summary>Takes the data of the dimensioned unit and keeps its place in the drawing.</summary>
+        /// <summary>
+        /// Takes the data of the dimensioned unit and keeps its place in the drawing. Its placed
+        /// components stay its own until RemoveChildren; the new ones stay with the new unit.
+        /// </summary>
         public void Replace(PluginAhu newAhu)
         {
-            foreach (var property in typeof(PluginAhu).GetProperties().Where(p => p.CanWrite))
+            foreach (var property in typeof(PluginAhu).GetProperties().Where(p => p.CanWrite && p.Name != nameof(Childs)))
                 property.SetValue(this, property.GetValue(newAhu));
             var newBelviLixAhu = newAhu as BaseBelviLixAhu;
             if (newBelviLixAhu != null)

@@ -18,7 +18,7 @@ namespace BelviLix.Plugins.CAD.Utils
     {
         /// <summary>
         /// The id of the object with this hexadecimal handle in the active drawing, or
-        /// ObjectId.Null when the text is no handle or no object has it.
+        /// ObjectId.Null when the text is no handle or no object has it, or it is erased.
         /// </summary>
         public static ObjectId GetObjectId(string handle)
         {
@@ -26,7 +26,7 @@ namespace BelviLix.Plugins.CAD.Utils
             if (database == null || !long.TryParse(handle, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long value))
                 return ObjectId.Null;
 
-            return database.TryGetObjectId(new Handle(value), out ObjectId id) ? id : ObjectId.Null;
+            return database.TryGetObjectId(new Handle(value), out ObjectId id) && !id.IsErased ? id : ObjectId.Null;
         }
 
         /// <summary>
