@@ -1,9 +1,10 @@
 // Stand-in for AutoCAD's .NET API (see ApplicationServices.cs): an in-memory drawing database
-// whose objects get handles and keep the xdata they are given.
+// whose objects get handles and keep the xdata they are given, refused as AutoCAD refuses it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -44,7 +45,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public object Value { get; }
     }
 
-    public enum DxfCode { ExtendedDataRegAppName = 1001, ExtendedDataAsciiString = 1000 }
+    public enum DxfCode { ExtendedDataAsciiString = 1000, ExtendedDataRegAppName = 1001, ExtendedDataControlString = 1002 }
 
     public class ResultBuffer : IEnumerable<TypedValue>, IDisposable
     {
@@ -73,13 +74,22 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         /// <summary>
         /// Setting xdata replaces what this object held for the applications named in it, as
-        /// AutoCAD does; reading gives all of it, or null when there is none.
+        /// AutoCAD does; reading gives all of it, or null when there is none. As in AutoCAD, each
+        /// application name must be in the drawing's RegAppTable, and a string holds at most 255 bytes.
         /// </summary>
         public ResultBuffer XData
         {
             get => _xData.Length == 0 ? null : new ResultBuffer(_xData);
             set
             {
+                var regApps = (RegAppTable)ObjectId.Database?.Get(ObjectId.Database.RegAppTableId);
+                foreach (var item in value)
+                {
+                    if (item.TypeCode == (short)DxfCode.ExtendedDataRegAppName && regApps?.Has((string)item.Value) == false)
+                        throw new Runtime.Exception("eRegappIdNotFound");
+                    if (item.TypeCode == (short)DxfCode.ExtendedDataAsciiString && Encoding.UTF8.GetByteCount((string)item.Value) > 255)
+                        throw new Runtime.Exception("eInvalidInput");
+                }
                 var given = Split(value.AsArray());
                 _xData = Split(_xData).Where(app => !given.Any(g => Equals(g[0].Value, app[0].Value))).Concat(given).SelectMany(app => app).ToArray();
             }
@@ -95,6 +105,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
 
         public bool IsErased { get; private set; }
+
+        public void UpgradeOpen() { }
 
         /// <summary>Removes the object from its database.</summary>
         public void Erase()
@@ -131,6 +143,25 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId AppendEntity(Entity entity) => ObjectId.Database.Add(entity);
     }
 
+    /// <summary>The application names that xdata may be kept under.</summary>
+    public class RegAppTable : DBObject
+    {
+        private readonly HashSet<string> _names = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "ACAD" };
+
+        public bool Has(string key) => _names.Contains(key);
+
+        public ObjectId Add(RegAppTableRecord value)
+        {
+            _names.Add(value.Name);
+            return ObjectId.Database.Add(value);
+        }
+    }
+
+    public class RegAppTableRecord : DBObject
+    {
+        public string Name { get; set; }
+    }
+
     public class BlockReference : Entity
     {
         public BlockReference(Point3d position, ObjectId blockTableRecord) { Position = position; BlockId = blockTableRecord; }
@@ -144,16 +175,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public class Database
     {
-        private readonly Dictionary<long, DBObject> _objects = new Dictionary<long, DBObject>();
+        // Sorted by handle, so the objects stay in the order they were added after others are erased.
+        private readonly SortedDictionary<long, DBObject> _objects = new SortedDictionary<long, DBObject>();
         private long _nextHandle = 0x100;
 
         public Database()
         {
             TransactionManager = new TransactionManager(this);
             CurrentSpaceId = Add(new BlockTableRecord { Name = "*Model_Space" });
+            RegAppTableId = Add(new RegAppTable());
         }
 
         public ObjectId CurrentSpaceId { get; }
+
+        public ObjectId RegAppTableId { get; }
 
         /// <summary>The objects in the drawing, in the order they were added.</summary>
         public IEnumerable<DBObject> Objects => _objects.Values;
@@ -199,6 +234,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal Transaction(Database database) { _database = database; }
 
         public DBObject GetObject(ObjectId id, OpenMode mode) => _database.Get(id);
+
+        public void AddNewlyCreatedDBObject(DBObject value, bool add) { }
 
         public void Commit() { }
 

@@ -25,11 +25,11 @@ namespace BelviLix.Tests.CAD
 
             Assert.True(XDataUtils.SetXData(handle, "OtherApp", "Parent", "1F"));
             Assert.True(XDataUtils.SetXData(handle, "TalneFenBelviLixPlugin", "Parent", "2A"));
-            Assert.True(XDataUtils.SetXData(handle, "TalneFenBelviLixPlugin", "Zone", "North"));
+            Assert.True(XDataUtils.SetXData(handle, "TalneFenBelviLixPlugin", "Zone", new string('ä', 300)));
             Assert.True(XDataUtils.SetXData(handle, "TalneFenBelviLixPlugin", "Parent", "2B"));
 
             Assert.Equal("2B", XDataUtils.GetXData(handle, "TalneFenBelviLixPlugin", "Parent"));
-            Assert.Equal("North", XDataUtils.GetXData(handle, "TalneFenBelviLixPlugin", "Zone"));
+            Assert.Equal(new string('ä', 300), XDataUtils.GetXData(handle, "TalneFenBelviLixPlugin", "Zone"));
             Assert.Equal("1F", XDataUtils.GetXData(handle, "OtherApp", "Parent"));
             Assert.Null(XDataUtils.GetXData(handle, "TalneFenBelviLixPlugin", "Missing"));
         }
