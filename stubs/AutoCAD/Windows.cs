@@ -1,11 +1,13 @@
 // Stand-in for AutoCAD's ribbon API (Autodesk.Windows, see ApplicationServices.cs): the ribbon
-// control tree, kept as it is built. AutoCAD types the button images as WPF ImageSource; here
-// they are kept as the objects given, so a ribbon can be built where WPF does not run.
+// control tree, kept as it is built. As in AutoCAD, the button images are WPF ImageSource and the
+// orientation is WPF's, so a ribbon item loads only where WPF does.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 
 namespace Autodesk.Windows
 {
@@ -55,8 +57,6 @@ namespace Autodesk.Windows
 
     public enum RibbonItemSize { Standard, Large }
 
-    public enum Orientation { Horizontal, Vertical }
-
     public class RibbonItem
     {
         public string Id { get; set; }
@@ -69,9 +69,9 @@ namespace Autodesk.Windows
 
         public object ToolTip { get; set; }
 
-        public object Image { get; set; }
+        public ImageSource Image { get; set; }
 
-        public object LargeImage { get; set; }
+        public ImageSource LargeImage { get; set; }
 
         public bool ShowText { get; set; }
 

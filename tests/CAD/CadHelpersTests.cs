@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Windows;
 using BelviLix.Plugins.CAD.Ribbon;
@@ -47,30 +46,19 @@ namespace BelviLix.Tests.CAD
             Assert.Null(XDataUtils.GetXData("FFFF", "App", "Name"));
         }
 
+        // CreateRibbon makes WPF ribbon buttons, which need PresentationCore, so it is not run here.
         [Fact]
-        public void CreateRibbonAddsButtonsCarryingTheirCommandsToOneSharedTab()
+        public void PluginsTabIsActivatedAndItsPlaceSaved()
         {
             ComponentManager.Ribbon = new RibbonControl();
             ComponentManager.Ribbon.Tabs.Add(new RibbonTab { Id = "HOME" });
+            ComponentManager.Ribbon.Tabs.Insert(0, new RibbonTab { Id = RibbonApplication.PluginsTabId });
             RibbonApplication.TabOrderFile = Path.GetTempFileName();
-            File.WriteAllText(RibbonApplication.TabOrderFile, "5");
 
-            new RibbonApplication(new Ribbon { Commands = { new RibbonCommand("IMPORT", "1", "Import", "", "", null, null, null, -1), new RibbonCommand("VIEW", "2", "View", "", "", null, null, null, 0) } }).CreateRibbon();
-            new RibbonApplication(new Ribbon { Commands = { new RibbonCommand("OTHER", "3", "Other", "", "", null, null, null, -1) } }).CreateRibbon();
-
-            var tab = ComponentManager.Ribbon.FindTab(RibbonApplication.PluginsTabId);
-            Assert.Equal(2, ComponentManager.Ribbon.Tabs.Count);
-            Assert.Equal(new[] { "VIEW", "IMPORT" }, tab.Panels[0].Source.Items.Cast<RibbonButton>().Select(b => b.CommandParameter));
-            Assert.Equal("OTHER", ((RibbonButton)tab.Panels[1].Source.Items[0]).Name);
-
-            ComponentManager.Ribbon.Tabs.Move(1, 0);
             RibbonApplication.SaveTabOrderInfo();
-            ComponentManager.Ribbon = new RibbonControl();
-            ComponentManager.Ribbon.Tabs.Add(new RibbonTab { Id = "HOME" });
-            new RibbonApplication(new Ribbon()).CreateRibbon();
             RibbonApplication.ActivatePluginsTab();
 
-            Assert.Equal(RibbonApplication.PluginsTabId, ComponentManager.Ribbon.Tabs[0].Id);
+            Assert.Equal("0", File.ReadAllText(RibbonApplication.TabOrderFile));
             Assert.Same(ComponentManager.Ribbon.Tabs[0], ComponentManager.Ribbon.ActiveTab);
         }
     }

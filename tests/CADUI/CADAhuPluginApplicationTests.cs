@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.Windows;
 using BelviLix.Plugins.Application.ViewModels;
 using BelviLix.Plugins.CAD.AHU;
 using BelviLix.Plugins.CAD.UI;
@@ -127,21 +126,6 @@ namespace BelviLix.Tests.CADUI
 
             placed.Childs[1].UpdateAction = UpdateActions.Remove;
             Assert.True((bool)Call(application, "MapComponentsToAhu", placed, same));
-        }
-
-        [Fact]
-        public void RibbonButtonSendsItsCommandToTheActiveDrawing()
-        {
-            var document = CADApplication.DocumentManager.Add(null);
-            var handler = new CommandHandler();
-            var button = new RibbonButton { Name = "Import", CommandParameter = "TALNEFEN_IMPORT" };
-
-            Assert.True(handler.CanExecute(button));
-            Assert.False(handler.CanExecute(new RibbonButton()));
-            Assert.False(handler.CanExecute("TALNEFEN_IMPORT"));
-            handler.Execute(button);
-            handler.Execute("TALNEFEN_VIEW");
-            Assert.Equal(new[] { "TALNEFEN_IMPORT " }, document.SentCommands);
         }
     }
 }

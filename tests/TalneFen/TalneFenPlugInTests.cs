@@ -7,12 +7,10 @@ using System.Reflection.Emit;
 using System.Runtime.Serialization;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.Windows;
 using BelviLix.Plugins.Application.AHU;
 using BelviLix.Plugins.Application.ViewModels;
 using BelviLix.Plugins.CAD;
 using BelviLix.Plugins.CAD.AHU;
-using BelviLix.Plugins.CAD.Ribbon;
 using BelviLix.Plugins.CAD.UI;
 using BelviLix.Plugins.CAD.Utils;
 using BelviLix.Plugins.Models.AHU;
@@ -52,15 +50,9 @@ namespace BelviLix.Tests.TalneFen
         }
 
         [Fact]
-        public void PlugInOffersItsThreeCommandsOnTheRibbon()
+        public void PlugInDeclaresItsThreeCommandsForAutoCAD()
         {
-            ComponentManager.Ribbon = new RibbonControl();
-            var application = FormatterServices.GetUninitializedObject(typeof(CustomerAhuPluginApplication));
-            typeof(CustomerAhuPluginApplication).GetMethod("CreatePluginRibbon", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(application, null);
-
-            var buttons = ComponentManager.Ribbon.FindTab(RibbonApplication.PluginsTabId).Panels.Single().Source.Items.Cast<RibbonButton>().ToList();
-            Assert.Equal(new[] { "TALNEFEN_IMPORT", "TALNEFEN_VALIDATE", "TALNEFEN_VIEW" }, buttons.Select(b => b.CommandParameter));
-            Assert.Equal(buttons.Select(b => (string)b.CommandParameter), typeof(CustomerAhuPluginApplication).GetMethods()
+            Assert.Equal(new[] { "TALNEFEN_IMPORT", "TALNEFEN_VALIDATE", "TALNEFEN_VIEW" }, typeof(CustomerAhuPluginApplication).GetMethods()
                 .SelectMany(m => m.GetCustomAttributes<CommandMethodAttribute>()).Select(a => a.GlobalName).Where(n => n.StartsWith("TALNEFEN")).OrderBy(n => n));
             Assert.Equal("1.0.0.0", AhuPluginApplication.GetAssemblyPluginVersion<CustomerAhuPluginApplication>());
             Assert.Equal("YOUR_CLIENT_ID", AhuPluginApplication.GetClientId<CustomerAhuPluginApplication>());

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Input;
 using Autodesk.Windows;
+using BelviLix.Plugins.Extensions;
+using Orientation = System.Windows.Controls.Orientation;
 
 namespace BelviLix.Plugins.CAD.Ribbon
 {
@@ -53,7 +55,7 @@ namespace BelviLix.Plugins.CAD.Ribbon
                 var button = new RibbonButton
                 {
                     Id = command.Id, Name = command.Command, Text = command.Text, Description = command.Description, ToolTip = command.ToolTip,
-                    LargeImage = command.LargeImage, Image = command.SmallImage, ShowText = true, ShowImage = true,
+                    LargeImage = command.LargeImage.ToImageSource(), Image = command.SmallImage.ToImageSource(), ShowText = true, ShowImage = true,
                     Size = RibbonItemSize.Large, Orientation = Orientation.Vertical,
                     CommandParameter = command.Command, CommandHandler = CommandHandler,
                 };
