@@ -118,9 +118,32 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Dispose() { }
     }
 
+    /// <summary>The box of an entity, in drawing coordinates.</summary>
+    public struct Extents3d
+    {
+        public Extents3d(Point3d min, Point3d max) { MinPoint = min; MaxPoint = max; }
+
+        public Point3d MinPoint { get; private set; }
+
+        public Point3d MaxPoint { get; private set; }
+
+        /// <summary>Grows this box to take in the other.</summary>
+        public void AddExtents(Extents3d src)
+        {
+            MinPoint = new Point3d(Math.Min(MinPoint.X, src.MinPoint.X), Math.Min(MinPoint.Y, src.MinPoint.Y), Math.Min(MinPoint.Z, src.MinPoint.Z));
+            MaxPoint = new Point3d(Math.Max(MaxPoint.X, src.MaxPoint.X), Math.Max(MaxPoint.Y, src.MaxPoint.Y), Math.Max(MaxPoint.Z, src.MaxPoint.Z));
+        }
+    }
+
     public class Entity : DBObject
     {
         public int ColorIndex { get; set; } = 256;
+
+        /// <summary>
+        /// The box of the entity's geometry. As AutoCAD, it refuses an entity with no geometry;
+        /// here that is every one but a line, since the blocks read from DXF files keep no entities.
+        /// </summary>
+        public virtual Extents3d GeometricExtents => throw new Runtime.Exception("eNullExtents");
     }
 
     public class Line : Entity
@@ -130,6 +153,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point3d StartPoint { get; }
 
         public Point3d EndPoint { get; }
+
+        public override Extents3d GeometricExtents
+        {
+            get
+            {
+                var extents = new Extents3d(StartPoint, StartPoint);
+                extents.AddExtents(new Extents3d(EndPoint, EndPoint));
+                return extents;
+            }
+        }
     }
 
     /// <summary>A block definition, or the model space that holds the drawing's entities.</summary>

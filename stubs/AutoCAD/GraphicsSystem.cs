@@ -18,6 +18,9 @@ namespace Autodesk.AutoCAD.GraphicsSystem
 
         public double ZoomFactor { get; private set; } = 1;
 
+        /// <summary>The box last zoomed to.</summary>
+        public Extents3d ZoomedExtents { get; private set; }
+
         public IntPtr Window { get; set; }
 
         public int Width { get; set; }
@@ -32,7 +35,11 @@ namespace Autodesk.AutoCAD.GraphicsSystem
 
         public void Zoom(double factor) => ZoomFactor *= factor;
 
-        public void ZoomExtents(Point3d min, Point3d max) => ZoomFactor = 1;
+        public void ZoomExtents(Point3d min, Point3d max)
+        {
+            ZoomedExtents = new Extents3d(min, max);
+            ZoomFactor = 1;
+        }
 
         public void Orbit(double x, double y) => ViewDirection = new Vector3d(ViewDirection.X + x, ViewDirection.Y + y, ViewDirection.Z);
 

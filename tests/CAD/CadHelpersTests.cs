@@ -1,5 +1,9 @@
+using System;
 using System.IO;
+using System.Reflection;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.GraphicsSystem;
 using Autodesk.Windows;
 using BelviLix.Plugins.CAD.Ribbon;
 using BelviLix.Plugins.CAD.Utils;
@@ -44,6 +48,23 @@ namespace BelviLix.Tests.CAD
             Assert.False(AcadHandlesList.IsRealAcadHandle(string.Empty));
             Assert.False(XDataUtils.SetXData("FFFF", "App", "Name", "Value"));
             Assert.Null(XDataUtils.GetXData("FFFF", "App", "Name"));
+        }
+
+        [Fact]
+        public void PreviewZoomsToTheExtentsOfTheEntitiesThatHaveThem()
+        {
+            var preview = new GraphicsSystemPreview();
+            preview.Init(CADApplication.DocumentManager.Add(null), IntPtr.Zero);
+            var view = (View)typeof(GraphicsSystemPreview).GetField("view", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
+
+            preview.ErasePreview();
+            preview.AddEntity(new Entity());
+            preview.AddEntity(new Line(new Point3d(1, 2, 0), new Point3d(5, -3, 0)));
+            preview.AddEntity(new Line(new Point3d(-4, 0, 1), new Point3d(2, 1, 1)));
+            preview.ZoomExtents();
+
+            Assert.Equal(new Point3d(-4, -3, 0), view.ZoomedExtents.MinPoint);
+            Assert.Equal(new Point3d(5, 2, 1), view.ZoomedExtents.MaxPoint);
         }
 
         // CreateRibbon makes WPF ribbon buttons, which need PresentationCore, so it is not run here.

@@ -22,5 +22,10 @@ namespace BelviLix.Plugins.CAD.UI.Views
             // This is window which will be a owner of other windows (TransactionsView, etc.).
             Icon = CustomerSpecificData.DialogIcon;
         }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace BelviLix.Plugins.CAD.Utils
     {
         private View view;
         private Point lastMouse;
-        private Point3d extentsMin, extentsMax;
+        private Extents3d? extents;
 
         public Document Document { get; private set; }
 
@@ -31,7 +31,7 @@ namespace BelviLix.Plugins.CAD.Utils
         public void ErasePreview()
         {
             view.EraseAll();
-            extentsMin = extentsMax = new Point3d(0, 0, 0);
+            extents = null;
         }
 
         public void SetVisualStyle(VisualStyleType visualStyle)
@@ -39,17 +39,25 @@ namespace BelviLix.Plugins.CAD.Utils
             view.VisualStyle = visualStyle;
         }
 
+        /// <summary>Adds the entity; the zoom takes in its own extents.</summary>
         public void AddEntity(Entity entity)
         {
             view.Add(entity);
+            try
+            {
+                AddExtents(entity.GeometricExtents);
+            }
+            catch (Autodesk.AutoCAD.Runtime.Exception)
+            {
+                // AutoCAD gives no extents for an entity without geometry; it adds nothing to zoom to.
+            }
         }
 
         /// <summary>Adds the entity with the extents to zoom to, in drawing coordinates.</summary>
         public void AddEntity(Entity entity, Point3D min, Point3D max)
         {
             view.Add(entity);
-            extentsMin = new Point3d(min.X, min.Y, min.Z);
-            extentsMax = new Point3d(max.X, max.Y, max.Z);
+            AddExtents(new Extents3d(new Point3d(min.X, min.Y, min.Z), new Point3d(max.X, max.Y, max.Z)));
         }
 
         /// <summary>Looks along the given direction.</summary>
@@ -58,9 +66,11 @@ namespace BelviLix.Plugins.CAD.Utils
             view.ViewDirection = new Vector3d(direction.X, direction.Y, direction.Z);
         }
 
+        /// <summary>Zooms to the extents of all that was added.</summary>
         public void ZoomExtents()
         {
-            view.ZoomExtents(extentsMin, extentsMax);
+            var box = extents ?? new Extents3d();
+            view.ZoomExtents(box.MinPoint, box.MaxPoint);
         }
 
         public void ZoomView(double factor)
@@ -109,6 +119,13 @@ namespace BelviLix.Plugins.CAD.Utils
         {
             view.Zoom(Math.Pow(1.1, delta / 120.0));
             RefreshView();
+        }
+
+        private void AddExtents(Extents3d added)
+        {
+            if (extents.HasValue)
+                added.AddExtents(extents.Value);
+            extents = added;
         }
 
         public void Dispose()
