@@ -1,30 +1,43 @@
 // Stand-in for AutoCAD's .NET API (the host program that loads the plug-in), which no registry
 // serves. It keeps in memory what it is told: documents, their databases and the command strings
-// sent to them. It renders and computes nothing that AutoCAD would.
+// sent to them. It renders and computes nothing that AutoCAD would. What AutoCAD does not have,
+// such as a look into the drawing or the editor's queued input, is internal, for the tests and
+// the example host.
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
+
+[assembly: InternalsVisibleTo("BelviLix.Tests")]
+[assembly: InternalsVisibleTo("TalneFenHost")]
 
 namespace Autodesk.AutoCAD.ApplicationServices
 {
     public class Document
     {
-        public Database Database { get; } = new Database();
+        internal Document() { }
+
+        public Database Database { get; } = new Database(true, false);
 
         public Editor Editor { get; } = new Editor();
 
         public TransactionManager TransactionManager => Database.TransactionManager;
 
-        public IDisposable LockDocument() => new ResultBuffer();
+        public DocumentLock LockDocument() => new DocumentLock();
 
         /// <summary>The command strings sent with SendStringToExecute, in order.</summary>
-        public List<string> SentCommands { get; } = new List<string>();
+        internal List<string> SentCommands { get; } = new List<string>();
 
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
         {
             SentCommands.Add(command);
         }
+    }
+
+    public class DocumentLock : IDisposable
+    {
+        public void Dispose() { }
     }
 
     public class DocumentCollection
@@ -44,7 +57,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         }
 
         /// <summary>Closes the active drawing.</summary>
-        public void CloseActive()
+        internal void CloseActive()
         {
             MdiActiveDocument = null;
             DocumentDestroyed?.Invoke(this, new DocumentDestroyedEventArgs());
@@ -69,7 +82,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static DocumentCollection DocumentManager { get; } = new DocumentCollection();
 
         /// <summary>The partial menu files loaded, by path.</summary>
-        public static List<string> PartialMenus { get; } = new List<string>();
+        internal static List<string> PartialMenus { get; } = new List<string>();
 
         public static void LoadPartialMenu(string fileName) => PartialMenus.Add(fileName);
 

@@ -3,9 +3,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
 using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.GraphicsInterface;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
@@ -64,7 +67,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Dispose() { }
     }
 
-    public class DBObject : IDisposable
+    public abstract class DBObject : Drawable, IDisposable
     {
         private TypedValue[] _xData = new TypedValue[0];
 
@@ -115,6 +118,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             ObjectId.Database?.Remove(this);
         }
 
+        internal DBObject Copy() => (DBObject)MemberwiseClone();
+
         public void Dispose() { }
     }
 
@@ -135,13 +140,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public class Entity : DBObject
+    public abstract class Entity : DBObject
     {
         public int ColorIndex { get; set; } = 256;
 
+        /// <summary>The space or block that holds the entity; ObjectId.Null while it is in none.</summary>
+        public ObjectId BlockId { get; internal set; }
+
         /// <summary>
         /// The box of the entity's geometry. As AutoCAD, it refuses an entity with no geometry;
-        /// here that is every one but a line, since the blocks read from DXF files keep no entities.
+        /// here that is every one but a line and a reference to a block that holds lines.
         /// </summary>
         public virtual Extents3d GeometricExtents => throw new Runtime.Exception("eNullExtents");
     }
@@ -165,81 +173,174 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    /// <summary>A block definition, or the model space that holds the drawing's entities.</summary>
-    public class BlockTableRecord : DBObject
+    /// <summary>A lightweight polyline: straight segments between its vertices, at its elevation.</summary>
+    public class Polyline : Entity
     {
-        public string Name { get; set; }
+        private readonly List<Point2d> _vertices = new List<Point2d>();
 
-        /// <summary>The file the definition was read from, if any.</summary>
-        public string SourceFileName { get; set; }
+        public bool Closed { get; set; }
 
-        public ObjectId AppendEntity(Entity entity) => ObjectId.Database.Add(entity);
+        public double Elevation { get; set; }
+
+        public int NumberOfVertices => _vertices.Count;
+
+        public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth) => _vertices.Insert(index, pt);
+
+        public Point2d GetPoint2dAt(int index) => _vertices[index];
     }
 
-    /// <summary>The application names that xdata may be kept under.</summary>
-    public class RegAppTable : DBObject
+    /// <summary>The named records of a drawing, such as its blocks or its application names.</summary>
+    public abstract class SymbolTable : DBObject
     {
-        private readonly HashSet<string> _names = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "ACAD" };
+        private readonly Dictionary<string, ObjectId> _records = new Dictionary<string, ObjectId>(StringComparer.OrdinalIgnoreCase);
 
-        public bool Has(string key) => _names.Contains(key);
+        public bool Has(string key) => _records.ContainsKey(key);
 
-        public ObjectId Add(RegAppTableRecord value)
+        public ObjectId this[string key] => _records.TryGetValue(key, out var id) ? id : throw new Runtime.Exception("eKeyNotFound");
+
+        public ObjectId Add(SymbolTableRecord value)
         {
-            _names.Add(value.Name);
-            return ObjectId.Database.Add(value);
+            if (Has(value.Name))
+                throw new Runtime.Exception("eDuplicateRecordName");
+            return _records[value.Name] = ObjectId.Database.Add(value);
         }
     }
 
-    public class RegAppTableRecord : DBObject
+    public abstract class SymbolTableRecord : DBObject
     {
         public string Name { get; set; }
+    }
+
+    public class BlockTable : SymbolTable
+    {
+    }
+
+    /// <summary>A block definition, or the model space that holds the drawing's entities.</summary>
+    public class BlockTableRecord : SymbolTableRecord, IEnumerable
+    {
+        private readonly List<ObjectId> _entities = new List<ObjectId>();
+
+        public ObjectId AppendEntity(Entity entity)
+        {
+            _entities.Add(ObjectId.Database.Add(entity));
+            entity.BlockId = ObjectId;
+            return entity.ObjectId;
+        }
+
+        /// <summary>The ids of the entities that are not erased, in the order they were appended.</summary>
+        public IEnumerator GetEnumerator() => _entities.Where(id => !id.IsErased).GetEnumerator();
+    }
+
+    /// <summary>The application names that xdata may be kept under.</summary>
+    public class RegAppTable : SymbolTable
+    {
+    }
+
+    public class RegAppTableRecord : SymbolTableRecord
+    {
     }
 
     public class BlockReference : Entity
     {
-        public BlockReference(Point3d position, ObjectId blockTableRecord) { Position = position; BlockId = blockTableRecord; }
+        public BlockReference(Point3d position, ObjectId blockTableRecord) { Position = position; BlockTableRecord = blockTableRecord; }
 
         public Point3d Position { get; }
 
-        public ObjectId BlockId { get; }
+        /// <summary>The block this references.</summary>
+        public ObjectId BlockTableRecord { get; }
 
         public Matrix3d BlockTransform => Matrix3d.Displacement(new Vector3d(Position.X, Position.Y, Position.Z));
+
+        /// <summary>The extents of the block's entities, moved to the reference's position.</summary>
+        public override Extents3d GeometricExtents
+        {
+            get
+            {
+                var block = (BlockTableRecord)BlockTableRecord.Database.Get(BlockTableRecord);
+                var boxes = block.Cast<ObjectId>().Select(id => ((Entity)id.Database.Get(id)).GeometricExtents).ToList();
+                if (boxes.Count == 0)
+                    throw new Runtime.Exception("eNullExtents");
+                var box = boxes.Aggregate((all, next) => { all.AddExtents(next); return all; });
+                Point3d Move(Point3d p) => new Point3d(p.X + Position.X, p.Y + Position.Y, p.Z + Position.Z);
+                return new Extents3d(Move(box.MinPoint), Move(box.MaxPoint));
+            }
+        }
     }
 
-    public class Database
+    public class Database : IDisposable
     {
         // Sorted by handle, so the objects stay in the order they were added after others are erased.
         private readonly SortedDictionary<long, DBObject> _objects = new SortedDictionary<long, DBObject>();
         private long _nextHandle = 0x100;
 
-        public Database()
+        /// <summary>A drawing with its block and application name tables and a model space.</summary>
+        public Database(bool buildDefaultDrawing, bool noDocument)
         {
             TransactionManager = new TransactionManager(this);
-            CurrentSpaceId = Add(new BlockTableRecord { Name = "*Model_Space" });
+            BlockTableId = Add(new BlockTable());
+            CurrentSpaceId = ((BlockTable)Get(BlockTableId)).Add(new BlockTableRecord { Name = "*Model_Space" });
             RegAppTableId = Add(new RegAppTable());
+            ((RegAppTable)Get(RegAppTableId)).Add(new RegAppTableRecord { Name = "ACAD" });
         }
+
+        public ObjectId BlockTableId { get; }
 
         public ObjectId CurrentSpaceId { get; }
 
         public ObjectId RegAppTableId { get; }
 
         /// <summary>The objects in the drawing, in the order they were added.</summary>
-        public IEnumerable<DBObject> Objects => _objects.Values;
+        internal IEnumerable<DBObject> Objects => _objects.Values;
 
         internal void Remove(DBObject value) => _objects.Remove(value.Handle.Value);
 
         public TransactionManager TransactionManager { get; }
 
         /// <summary>Adds an object to the drawing and gives it the next free handle.</summary>
-        public ObjectId Add(DBObject value)
+        internal ObjectId Add(DBObject value)
         {
             value.ObjectId = new ObjectId(this, new Handle(_nextHandle++));
             _objects[value.Handle.Value] = value;
             return value.ObjectId;
         }
 
-        /// <summary>The object last added, or ObjectId.Null in an empty drawing.</summary>
-        public ObjectId LastObjectId => _objects.Count == 0 ? ObjectId.Null : _objects.Values.Last().ObjectId;
+        /// <summary>
+        /// Reads the DXF file's LINE entities (start at group codes 10/20/30, end at 11/21/31)
+        /// into the model space; the file's other contents are not read.
+        /// </summary>
+        public void DxfIn(string fileName, string logFilename)
+        {
+            string[] lines = File.ReadAllLines(fileName);
+            var space = (BlockTableRecord)Get(CurrentSpaceId);
+            double[] ends = null;
+            for (int i = 0; i + 1 < lines.Length; i += 2)
+            {
+                int code = int.Parse(lines[i].Trim(), CultureInfo.InvariantCulture);
+                if (code == 0 && ends != null)
+                    space.AppendEntity(new Line(new Point3d(ends[0], ends[1], ends[2]), new Point3d(ends[3], ends[4], ends[5])));
+                if (code == 0)
+                    ends = lines[i + 1].Trim() == "LINE" ? new double[6] : null;
+                else if (ends != null && code >= 10 && code <= 31 && code % 10 <= 1)
+                    ends[code / 10 - 1 + 3 * (code % 10)] = double.Parse(lines[i + 1].Trim(), CultureInfo.InvariantCulture);
+            }
+        }
+
+        /// <summary>
+        /// Copies the model space of the source drawing into the block of that name, which is
+        /// made, or redefined when the drawing has it already. The id of the block.
+        /// </summary>
+        public ObjectId Insert(string blockName, Database source, bool preserveSourceDatabase)
+        {
+            var blocks = (BlockTable)Get(BlockTableId);
+            var block = blocks.Has(blockName) ? (BlockTableRecord)Get(blocks[blockName]) : null;
+            if (block == null)
+                blocks.Add(block = new BlockTableRecord { Name = blockName });
+            foreach (ObjectId id in block)
+                Get(id).Erase();
+            foreach (ObjectId id in (BlockTableRecord)source.Get(source.CurrentSpaceId))
+                block.AppendEntity((Entity)source.Get(id).Copy());
+            return block.ObjectId;
+        }
 
         public bool TryGetObjectId(Handle handle, out ObjectId id)
         {
@@ -249,6 +350,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         internal DBObject Get(ObjectId id) => id.Database == this && _objects.TryGetValue(id.Handle.Value, out var value)
             ? value : throw new ArgumentException("eUnknownHandle");
+
+        public void Dispose() { }
     }
 
     public class TransactionManager

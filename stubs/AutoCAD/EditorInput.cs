@@ -57,13 +57,13 @@ namespace Autodesk.AutoCAD.EditorInput
     public class Editor
     {
         /// <summary>Objects the user will pick, one set per selection prompt.</summary>
-        public Queue<ObjectId[]> Selections { get; } = new Queue<ObjectId[]>();
+        internal Queue<ObjectId[]> Selections { get; } = new Queue<ObjectId[]>();
 
         /// <summary>File names the user will choose, one per file prompt.</summary>
-        public Queue<string> FileNames { get; } = new Queue<string>();
+        internal Queue<string> FileNames { get; } = new Queue<string>();
 
         /// <summary>The prompts and messages shown, in order.</summary>
-        public List<string> Messages { get; } = new List<string>();
+        internal List<string> Messages { get; } = new List<string>();
 
         public PromptSelectionResult GetSelection(PromptSelectionOptions options)
         {

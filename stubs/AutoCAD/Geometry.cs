@@ -2,6 +2,15 @@
 // passes around. Only a translation matrix is kept; nothing is computed with them.
 namespace Autodesk.AutoCAD.Geometry
 {
+    public struct Point2d
+    {
+        public Point2d(double x, double y) { X = x; Y = y; }
+
+        public double X { get; }
+
+        public double Y { get; }
+    }
+
     public struct Point3d
     {
         public Point3d(double x, double y, double z) { X = x; Y = y; Z = z; }
@@ -43,4 +52,9 @@ namespace Autodesk.AutoCAD.Geometry
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
     public enum VisualStyleType { Flat, FlatWithEdges, Gouraud, GouraudWithEdges, Wireframe2D, Wireframe3D, Hidden, Basic, Realistic, Conceptual }
+
+    /// <summary>What a graphics system view can show; every database object is one.</summary>
+    public abstract class Drawable
+    {
+    }
 }

@@ -4,6 +4,7 @@
 // systems, the ducts with their flows and the parts they join, and the attributes set on parts.
 using System.Collections.Generic;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using CADApplication = Autodesk.AutoCAD.ApplicationServices.Application;
 
 namespace MagiCOM.Host
@@ -52,7 +53,7 @@ namespace MagiCOM.Host
         /// <summary>Adds a duct entity to the active drawing and returns its handle.</summary>
         public static string AddDuct(HostDuct duct)
         {
-            string handle = CADApplication.DocumentManager.MdiActiveDocument.Database.Add(new Entity()).Handle.ToString();
+            string handle = AddEntity();
             Ducts[handle] = duct;
             return handle;
         }
@@ -60,9 +61,23 @@ namespace MagiCOM.Host
         /// <summary>Adds a part entity to the active drawing and returns its handle.</summary>
         public static string AddPart(string name)
         {
-            string handle = CADApplication.DocumentManager.MdiActiveDocument.Database.Add(new Entity()).Handle.ToString();
+            string handle = AddEntity();
             SetPartAttribute(handle, "Name", name);
             return handle;
+        }
+
+        /// <summary>Appends an entity, a line of no length, to the current space of the active drawing.</summary>
+        private static string AddEntity()
+        {
+            var database = CADApplication.DocumentManager.MdiActiveDocument.Database;
+            using (var transaction = database.TransactionManager.StartTransaction())
+            {
+                var entity = new Line(new Point3d(0, 0, 0), new Point3d(0, 0, 0));
+                ((BlockTableRecord)transaction.GetObject(database.CurrentSpaceId, OpenMode.ForWrite)).AppendEntity(entity);
+                transaction.AddNewlyCreatedDBObject(entity, true);
+                transaction.Commit();
+                return entity.Handle.ToString();
+            }
         }
 
         public static void SetPartAttribute(string handle, string name, string value)

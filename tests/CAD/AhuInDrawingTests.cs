@@ -1,5 +1,6 @@
 using System.IO;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using BelviLix.Plugins.CAD.AHU;
 using BelviLix.Plugins.CAD.Utils;
 using BelviLix.Plugins.Models.CustomerData;
@@ -42,8 +43,8 @@ namespace BelviLix.Tests.CAD
 
             Assert.False(unit.Install());
             Assert.Equal(string.Empty, unit.Handle);
-            CADApplication.DocumentManager.MdiActiveDocument.Database.Add(new Entity());
-            Assert.Null(BaseBelviLixAhu.Load(ACADUtils.GetLastObjectId().Handle.ToString(), customerData));
+            var line = CADApplication.DocumentManager.MdiActiveDocument.Database.Add(new Line(new Point3d(0, 0, 0), new Point3d(1, 0, 0)));
+            Assert.Null(BaseBelviLixAhu.Load(line.Handle.ToString(), customerData));
             while (CADApplication.DocumentManager.MdiActiveDocument != null)
                 CADApplication.DocumentManager.CloseActive();
             Assert.False(unit.Install());

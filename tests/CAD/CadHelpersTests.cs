@@ -17,8 +17,7 @@ namespace BelviLix.Tests.CAD
         private static string NewEntityHandle()
         {
             var document = CADApplication.DocumentManager.Add(null);
-            document.Database.Add(new Entity());
-            return ACADUtils.GetLastObjectId().Handle.ToString();
+            return document.Database.Add(new Line(new Point3d(0, 0, 0), new Point3d(1, 0, 0))).Handle.ToString();
         }
 
         [Fact]
@@ -54,11 +53,12 @@ namespace BelviLix.Tests.CAD
         public void PreviewZoomsToTheExtentsOfTheEntitiesThatHaveThem()
         {
             var preview = new GraphicsSystemPreview();
-            preview.Init(CADApplication.DocumentManager.Add(null), IntPtr.Zero);
+            var document = CADApplication.DocumentManager.Add(null);
+            preview.Init(document, IntPtr.Zero);
             var view = (View)typeof(GraphicsSystemPreview).GetField("view", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(preview);
 
             preview.ErasePreview();
-            preview.AddEntity(new Entity());
+            preview.AddEntity(new BlockReference(new Point3d(9, 9, 9), document.Database.Insert("Empty", new Database(false, true), false)));
             preview.AddEntity(new Line(new Point3d(1, 2, 0), new Point3d(5, -3, 0)));
             preview.AddEntity(new Line(new Point3d(-4, 0, 1), new Point3d(2, 1, 1)));
             preview.ZoomExtents();

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using BelviLix.Plugins.Application.ViewModels;
 using BelviLix.Plugins.CAD.AHU;
 using BelviLix.Plugins.CAD.UI;
@@ -88,6 +89,44 @@ namespace BelviLix.Tests.CADUI
             var read = (BelviLixAhu)BaseBelviLixAhu.Load(placed.Handle, customerData);
             Assert.Equal(900, read.DesignValues.Single().AirFlow);
             Assert.Equal(placed.Handle, ((BelviLixAhuComponent)read.Childs.Single()).ParentHandle);
+        }
+
+        [Fact]
+        public void MaintenanceZoneIsDrawnInFrontOfThePickedUnitAndErasedOnTheNextRun()
+        {
+            MagiComHost.Reset();
+            var customerData = AhuFrameworkTests.TalneFenCustomerData();
+            Directory.CreateDirectory(CustomerSpecificData.ApplicationTempFolder);
+            File.Copy(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "sample", "AHU-1.dxf"), CustomerSpecificData.GetApplicationTempFilePath("MZ.dxf"), true);
+            var document = CADApplication.DocumentManager.Add(null);
+            var unit = AhuFrameworkTests.Unit("MZ", "SUPPLY");
+            unit.CustomerData = customerData;
+            unit.X = 100;
+            unit.Y = 200;
+            unit.Z = 5;
+            Assert.True(unit.Install());
+            var application = new CADAhuPluginApplication { CustomerData = customerData };
+
+            document.Editor.Selections.Enqueue(new[] { ACADUtils.GetObjectId(unit.Handle) });
+            application.CommandMaintenanceZones(customerData);
+
+            // The sample unit is 2000 by 1000; its zone is as large, on the side where Y is smallest.
+            var zone = document.Database.Objects.OfType<Polyline>().Single();
+            Assert.Equal(new[] { new Point2d(100, 200), new Point2d(2100, 200), new Point2d(2100, -800), new Point2d(100, -800) },
+                Enumerable.Range(0, zone.NumberOfVertices).Select(zone.GetPoint2dAt));
+            Assert.True(zone.Closed);
+            Assert.Equal(5, zone.Elevation);
+            var shown = (BelviLixAhu)BaseBelviLixAhu.Load(unit.Handle, customerData);
+            Assert.True(shown.MZonesVisible);
+            Assert.Equal(zone.Handle.ToString(), shown.MaintenanceZoneHandles.Single());
+
+            document.Editor.Selections.Enqueue(new[] { ACADUtils.GetObjectId(unit.Handle) });
+            application.CommandMaintenanceZones(customerData);
+
+            Assert.Empty(document.Database.Objects.OfType<Polyline>());
+            var hidden = (BelviLixAhu)BaseBelviLixAhu.Load(unit.Handle, customerData);
+            Assert.False(hidden.MZonesVisible);
+            Assert.Empty(hidden.MaintenanceZoneHandles);
         }
 
         [Fact]

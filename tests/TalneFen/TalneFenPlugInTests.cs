@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.Serialization;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using BelviLix.Plugins.Application.AHU;
 using BelviLix.Plugins.Application.ViewModels;
@@ -93,7 +94,7 @@ namespace BelviLix.Tests.TalneFen
             var document = CADApplication.DocumentManager.Add(null);
 
             Assert.Null(BelviLixMgr.SelectBelviLixAhuOrComponent("Select Solribex air handling unit", true, customerData, false, true));
-            document.Editor.Selections.Enqueue(new[] { document.Database.Add(new Entity()) });
+            document.Editor.Selections.Enqueue(new[] { document.Database.Add(new Line(new Point3d(0, 0, 0), new Point3d(1, 0, 0))) });
             Assert.Empty(BelviLixMgr.SelectBelviLixAhuOrComponent("Select Solribex air handling unit", true, customerData, false, true));
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
 using BelviLix.Plugins.MagiCOM;
 using BelviLix.Plugins.Models.AHU;
 using CADApplication = Autodesk.AutoCAD.ApplicationServices.Application;
@@ -72,11 +73,29 @@ namespace BelviLix.Plugins.CAD.AHU
                 Childs.Clear();
         }
 
-        /// <summary>Draws the service space in front of the unit as an entity of its own.</summary>
+        /// <summary>
+        /// Draws the service space in front of the unit as a closed polyline of its own: as wide
+        /// and as deep as the unit's extents, against its side where Y is smallest, at their lowest Z.
+        /// </summary>
         public void ShowMaintenanceZones()
         {
             var database = CADApplication.DocumentManager.MdiActiveDocument.Database;
-            MaintenanceZoneHandles.Add(database.Add(new Entity()).Handle.ToString());
+            using (var transaction = database.TransactionManager.StartTransaction())
+            {
+                var extents = ((Entity)transaction.GetObject(Utils.ACADUtils.GetObjectId(Handle), OpenMode.ForRead)).GeometricExtents;
+                Point3d min = extents.MinPoint, max = extents.MaxPoint;
+                double front = 2 * min.Y - max.Y;
+                var zone = new Polyline { Elevation = min.Z };
+                zone.AddVertexAt(0, new Point2d(min.X, min.Y), 0, 0, 0);
+                zone.AddVertexAt(1, new Point2d(max.X, min.Y), 0, 0, 0);
+                zone.AddVertexAt(2, new Point2d(max.X, front), 0, 0, 0);
+                zone.AddVertexAt(3, new Point2d(min.X, front), 0, 0, 0);
+                zone.Closed = true;
+                var space = (BlockTableRecord)transaction.GetObject(database.CurrentSpaceId, OpenMode.ForWrite);
+                MaintenanceZoneHandles.Add(space.AppendEntity(zone).Handle.ToString());
+                transaction.AddNewlyCreatedDBObject(zone, true);
+                transaction.Commit();
+            }
             MZonesVisible = true;
             SaveAhu();
         }

@@ -30,11 +30,13 @@ namespace BelviLix.Plugins.CAD.Utils
         }
 
         /// <summary>
-        /// The object added last to the active drawing.
+        /// The entity appended last to the current space of the active drawing.
         /// </summary>
         public static ObjectId GetLastObjectId()
         {
-            return CADApplication.DocumentManager.MdiActiveDocument.Database.LastObjectId;
+            var database = CADApplication.DocumentManager.MdiActiveDocument.Database;
+            using (var transaction = database.TransactionManager.StartTransaction())
+                return ((BlockTableRecord)transaction.GetObject(database.CurrentSpaceId, OpenMode.ForRead)).Cast<ObjectId>().LastOrDefault();
         }
 
         /// <summary>WPF multiplies row vectors and AutoCAD column vectors, so the matrix is transposed.</summary>
@@ -59,17 +61,27 @@ namespace BelviLix.Plugins.CAD.Utils
         /// <summary>Handle of the block definition with the name, or an empty string.</summary>
         public static string FindBlockByName(string blockName)
         {
-            return CADApplication.DocumentManager.MdiActiveDocument.Database.Objects.OfType<BlockTableRecord>()
-                .FirstOrDefault(b => b.Name == blockName)?.Handle.ToString() ?? string.Empty;
+            var database = CADApplication.DocumentManager.MdiActiveDocument.Database;
+            using (var transaction = database.TransactionManager.StartTransaction())
+            {
+                var blocks = (BlockTable)transaction.GetObject(database.BlockTableId, OpenMode.ForRead);
+                return blocks.Has(blockName) ? blocks[blockName].Handle.ToString() : string.Empty;
+            }
         }
 
-        /// <summary>Reads the DXF file as a block definition; an empty string when there is no file.</summary>
+        /// <summary>
+        /// Reads the DXF file into the block definition of that name, and returns its handle; an
+        /// empty string when there is no file.
+        /// </summary>
         public static string InsertDxfBlock(string dxfFileName, string blockName)
         {
             if (!File.Exists(dxfFileName))
                 return string.Empty;
-            var block = new BlockTableRecord { Name = blockName, SourceFileName = dxfFileName };
-            return CADApplication.DocumentManager.MdiActiveDocument.Database.Add(block).Handle.ToString();
+            using (var source = new Database(false, true))
+            {
+                source.DxfIn(dxfFileName, null);
+                return CADApplication.DocumentManager.MdiActiveDocument.Database.Insert(blockName, source, false).Handle.ToString();
+            }
         }
 
         /// <summary>
@@ -90,7 +102,9 @@ namespace BelviLix.Plugins.CAD.Utils
             using (var transaction = document.TransactionManager.StartTransaction())
             {
                 var space = (BlockTableRecord)transaction.GetObject(document.Database.CurrentSpaceId, OpenMode.ForWrite);
-                string handle = space.AppendEntity(new BlockReference(position, GetObjectId(blockHandle))).Handle.ToString();
+                var reference = new BlockReference(position, GetObjectId(blockHandle));
+                string handle = space.AppendEntity(reference).Handle.ToString();
+                transaction.AddNewlyCreatedDBObject(reference, true);
                 transaction.Commit();
                 return handle;
             }
