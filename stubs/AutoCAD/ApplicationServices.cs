@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
+using Autodesk.AutoCAD.GraphicsSystem;
 
 [assembly: InternalsVisibleTo("BelviLix.Tests")]
 [assembly: InternalsVisibleTo("TalneFenHost")]
@@ -25,6 +26,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public TransactionManager TransactionManager => Database.TransactionManager;
 
         public DocumentLock LockDocument() => new DocumentLock();
+
+        public Manager GraphicsManager { get; } = new Manager();
 
         /// <summary>The command strings sent with SendStringToExecute, in order.</summary>
         internal List<string> SentCommands { get; } = new List<string>();

@@ -53,6 +53,13 @@ namespace Autodesk.AutoCAD.GraphicsInterface
 {
     public enum VisualStyleType { Flat, FlatWithEdges, Gouraud, GouraudWithEdges, Wireframe2D, Wireframe3D, Hidden, Basic, Realistic, Conceptual }
 
+    public class VisualStyle
+    {
+        public VisualStyle(VisualStyleType type) { Type = type; }
+
+        public VisualStyleType Type { get; set; }
+    }
+
     /// <summary>What a graphics system view can show; every database object is one.</summary>
     public abstract class Drawable
     {

@@ -13,12 +13,24 @@ namespace Autodesk.Windows
 {
     public static class ComponentManager
     {
-        public static RibbonControl Ribbon { get; set; } = new RibbonControl();
+        /// <summary>Null until AutoCAD has created its ribbon.</summary>
+        public static RibbonControl Ribbon { get; internal set; }
 
-        public static event EventHandler ItemInitialized;
+        public static event EventHandler<RibbonItemEventArgs> ItemInitialized;
 
-        /// <summary>Raises ItemInitialized, as AutoCAD does when its user interface items are ready.</summary>
-        public static void RaiseItemInitialized() => ItemInitialized?.Invoke(null, EventArgs.Empty);
+        /// <summary>
+        /// Creates the ribbon when there is none yet and raises ItemInitialized, as AutoCAD does
+        /// when its user interface items are ready.
+        /// </summary>
+        internal static void RaiseItemInitialized()
+        {
+            Ribbon = Ribbon ?? new RibbonControl();
+            ItemInitialized?.Invoke(null, new RibbonItemEventArgs());
+        }
+    }
+
+    public class RibbonItemEventArgs : EventArgs
+    {
     }
 
     public class RibbonControl

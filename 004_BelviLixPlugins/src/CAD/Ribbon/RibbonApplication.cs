@@ -36,11 +36,27 @@ namespace BelviLix.Plugins.CAD.Ribbon
 
         /// <summary>
         /// Adds a panel with a button for each command to the plug-ins tab, creating the tab at its
-        /// saved position when no plug-in has yet.
+        /// saved position when no plug-in has yet. When AutoCAD has not created its ribbon yet, as
+        /// when it loads the plug-in at its start, this is done once, on the first ItemInitialized
+        /// after the ribbon is there.
         /// </summary>
         public void CreateRibbon()
         {
             var ribbon = ComponentManager.Ribbon;
+            if (ribbon == null)
+            {
+                EventHandler<RibbonItemEventArgs> created = null;
+                created = (sender, e) =>
+                {
+                    if (ComponentManager.Ribbon == null)
+                        return;
+                    ComponentManager.ItemInitialized -= created;
+                    CreateRibbon();
+                };
+                ComponentManager.ItemInitialized += created;
+                return;
+            }
+
             var tab = ribbon.FindTab(PluginsTabId);
             if (tab == null)
             {

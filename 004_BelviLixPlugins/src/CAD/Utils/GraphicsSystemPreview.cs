@@ -5,27 +5,37 @@ using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
+using Autodesk.AutoCAD.GraphicsSystem;
 using View = Autodesk.AutoCAD.GraphicsSystem.View;
 
 namespace BelviLix.Plugins.CAD.Utils
 {
     /// <summary>
-    /// A graphics system view of the document that draws into a window: it shows the entities
-    /// added, and the mouse turns (left button), pans (middle button) and zooms (wheel) it.
+    /// A graphics system view of the document that draws into a window through a device of the
+    /// document's graphics manager: it shows the entities added to its model, and the mouse turns
+    /// (left button), pans (middle button) and zooms (wheel) it.
     /// </summary>
     public class GraphicsSystemPreview : IDisposable
     {
+        private Device device;
+        private Model model;
         private View view;
         private Point lastMouse;
         private Extents3d? extents;
 
         public Document Document { get; private set; }
 
-        /// <summary>Creates the view in the window of the given handle.</summary>
+        /// <summary>Creates the device on the window of the given handle, the model and the view.</summary>
         public void Init(Document document, IntPtr windowHandle)
         {
             Document = document;
-            view = new View { Window = windowHandle };
+            var descriptor = new KernelDescriptor();
+            descriptor.addRequirement(Autodesk.AutoCAD.UniqueString.Intern("3D Drawing"));
+            var kernel = Manager.AcquireGraphicsKernel(descriptor);
+            device = document.GraphicsManager.CreateAutoCADDevice(kernel, windowHandle);
+            model = document.GraphicsManager.CreateAutoCADModel(kernel);
+            view = new View();
+            device.Add(view);
         }
 
         public void ErasePreview()
@@ -36,13 +46,13 @@ namespace BelviLix.Plugins.CAD.Utils
 
         public void SetVisualStyle(VisualStyleType visualStyle)
         {
-            view.VisualStyle = visualStyle;
+            view.VisualStyle = new VisualStyle(visualStyle);
         }
 
         /// <summary>Adds the entity; the zoom takes in its own extents.</summary>
         public void AddEntity(Entity entity)
         {
-            view.Add(entity);
+            view.Add(entity, model);
             try
             {
                 AddExtents(entity.GeometricExtents);
@@ -56,14 +66,20 @@ namespace BelviLix.Plugins.CAD.Utils
         /// <summary>Adds the entity with the extents to zoom to, in drawing coordinates.</summary>
         public void AddEntity(Entity entity, Point3D min, Point3D max)
         {
-            view.Add(entity);
+            view.Add(entity, model);
             AddExtents(new Extents3d(new Point3d(min.X, min.Y, min.Z), new Point3d(max.X, max.Y, max.Z)));
         }
 
-        /// <summary>Looks along the given direction.</summary>
+        /// <summary>
+        /// Looks along the given direction at where the view looks now, with Z up, or Y when
+        /// looking along Z.
+        /// </summary>
         public void SetView(Vector3D direction)
         {
-            view.ViewDirection = new Vector3d(direction.X, direction.Y, direction.Z);
+            Point3d target = view.Target;
+            var position = new Point3d(target.X - direction.X, target.Y - direction.Y, target.Z - direction.Z);
+            var up = direction.X == 0 && direction.Y == 0 ? new Vector3d(0, 1, 0) : new Vector3d(0, 0, 1);
+            view.SetView(position, target, up, view.FieldWidth, view.FieldHeight);
         }
 
         /// <summary>Zooms to the extents of all that was added.</summary>
@@ -86,8 +102,7 @@ namespace BelviLix.Plugins.CAD.Utils
 
         public void OnSizeChanged(Size size)
         {
-            view.Width = size.Width;
-            view.Height = size.Height;
+            device.OnSize(size);
             RefreshView();
         }
 
@@ -128,9 +143,15 @@ namespace BelviLix.Plugins.CAD.Utils
             extents = added;
         }
 
+        /// <summary>Releases the view, the model and the device; a second call does nothing.</summary>
         public void Dispose()
         {
-            view?.Dispose();
+            if (view == null)
+                return;
+            device.Erase(view);
+            view.Dispose();
+            model.Dispose();
+            device.Dispose();
             view = null;
         }
     }
