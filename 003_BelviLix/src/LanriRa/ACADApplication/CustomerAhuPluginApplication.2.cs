@@ -86,8 +86,8 @@ namespace LanriRa.ACADApplication
                 knownTypes = AhuProject.GetKnownTypes();
                 knownTypes.AddRange(BelviLixAhu.GetKnownTypes());
 
-                CustomerData.XMLDownloadUrl = "http://ahu-selector.example/TalneFen/Tempfiles/";
-                CustomerData.WebApplicationUrl = "http://ahu-selector.example/TalneFen/CAD2015.aspx";
+                CustomerData.XMLDownloadUrl = "https://ahu-selector.example/TalneFen/Tempfiles/";
+                CustomerData.WebApplicationUrl = "https://ahu-selector.example/TalneFen/CAD2015.aspx";
 
                 // These flags pick the server. The local server wins over the test server, and
                 // with both false the URLs set just above stay in place. As set, the test server
@@ -101,8 +101,8 @@ namespace LanriRa.ACADApplication
                 }
                 else if (useTestServer)
                 {
-                    CustomerData.XMLDownloadUrl = "http://test-server.example/TalneFen/Tempfiles/";
-                    CustomerData.WebApplicationUrl = "http://test-server.example/TalneFen/CAD2015.aspx";
+                    CustomerData.XMLDownloadUrl = "https://test-server.example/TalneFen/Tempfiles/";
+                    CustomerData.WebApplicationUrl = "https://test-server.example/TalneFen/CAD2015.aspx";
                 }
                 CustomerData.LogOutAddress = CustomerData.WebApplicationUrl.Replace("CAD2015.aspx", "Logout.aspx");
                 CustomerData.SessionGuid = System.Guid.NewGuid();

@@ -75,8 +75,8 @@ namespace LanriRa.ACADApplication
                 knownTypes = BelviLix.Plugins.Models.AHU.AhuProject.GetKnownTypes();
                 knownTypes.AddRange(BelviLixAhu.GetKnownTypes());
 
-                this.CustomerData.XMLDownloadUrl = "http://dimensioning.example/TalneFen/Tempfiles/";
-                this.CustomerData.WebApplicationUrl = "http://dimensioning.example/TalneFen/CAD2015.aspx";
+                this.CustomerData.XMLDownloadUrl = "https://dimensioning.example/TalneFen/Tempfiles/";
+                this.CustomerData.WebApplicationUrl = "https://dimensioning.example/TalneFen/CAD2015.aspx";
 
                 // The later assignments override the defaults set just above. With useLocalhost
                 // false and useTestserver true, the else-if branch runs and the test-server
@@ -90,8 +90,8 @@ namespace LanriRa.ACADApplication
                 }
                 else if(useTestserver)
                 {
-                    this.CustomerData.XMLDownloadUrl = "http://testserver.example/TalneFen/Tempfiles/";
-                    this.CustomerData.WebApplicationUrl = "http://testserver.example/TalneFen/CAD2015.aspx";
+                    this.CustomerData.XMLDownloadUrl = "https://testserver.example/TalneFen/Tempfiles/";
+                    this.CustomerData.WebApplicationUrl = "https://testserver.example/TalneFen/CAD2015.aspx";
                 }
                 // The WebToolAddress setting, empty unless the host's configuration sets it,
                 // points the web tool at another server.

@@ -51,13 +51,13 @@ namespace ObtaLia.ACADApplication
                 // must be added before that point.
                 knownTypes = AhuProject.GetKnownTypes();
                 knownTypes.AddRange(BelviLixAhu.GetKnownTypes());
-                CustomerData.XMLDownloadUrl = "http://talnefen.solribex.example/TalneFen/Tempfiles/";
-                CustomerData.WebApplicationUrl = "http://talnefen.solribex.example/TalneFen/CAD2015.aspx";
+                CustomerData.XMLDownloadUrl = "https://talnefen.solribex.example/TalneFen/Tempfiles/";
+                CustomerData.WebApplicationUrl = "https://talnefen.solribex.example/TalneFen/CAD2015.aspx";
                 bool _isPreProduction = true;
                 if (_isPreProduction == true)
                 {
-                    CustomerData.XMLDownloadUrl = "http://cons2.welvidor.example/TalneFen/Tempfiles/";
-                    CustomerData.WebApplicationUrl = "http://cons2.welvidor.example/TalneFen/CAD2015.aspx";
+                    CustomerData.XMLDownloadUrl = "https://cons2.welvidor.example/TalneFen/Tempfiles/";
+                    CustomerData.WebApplicationUrl = "https://cons2.welvidor.example/TalneFen/CAD2015.aspx";
                 }
                 // Derived from the final web application URL, so it must come after the
                 // pre-production override above. For example, ".../TalneFen/CAD2015.aspx"
