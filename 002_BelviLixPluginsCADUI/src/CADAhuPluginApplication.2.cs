@@ -300,20 +300,19 @@ namespace BelviLix.Plugins.CAD.UI
 
 					// Delete AHU's childs without geometry: sections
 					belviLixAhu.RemoveChildren(true);
-					// Only the first unit's action decides deletion, and that decision applies to
-					// every original unit.
-					if (projectOut.Ahus[0].UpdateAction == UpdateActions.Delete)
+					// Each original unit is deleted when its counterpart is marked Delete.
+					if (pluginAhu.UpdateAction == UpdateActions.Delete)
 					{
 						belviLixAhu.Remove();
 					}
 				}
 				
 				InstallProducts(autoCADInstallVM.AhusAndComponentsVM, InstallViewMode.UPDATE);
+				// Disposed on accept after InstallProducts has used the view model's lists.
+				autoCADInstallVM.Dispose();
 
 				return true;
 			}
-			// Disposed only on cancel; on accept the view model's lists are used by
-			// InstallProducts afterwards.
 			autoCADInstallVM.Dispose();
 
 			return false;
@@ -347,8 +346,7 @@ namespace BelviLix.Plugins.CAD.UI
 						"Select " + customerData.ManufacturerName + " air handling unit", true, customerData, false, separateInletAndOutlet);
 				}
 
-				// An empty list is not caught here and yields an empty project.
-				if (belvilixAhus is null)
+				if (belvilixAhus is null || belvilixAhus.Count == 0)
 				{
 					MessageBox.Show(
 						"There is not found any " + customerData.ManufacturerName + " part. Update command will be cancelled.",
@@ -545,16 +543,21 @@ namespace BelviLix.Plugins.CAD.UI
 			{
 				if (initialAhu2components.Ahu is BelviLixAhu AHUForInstallation)
 				{
+					airDeviceList = new();
 					// AHU Exists
 					if (AHUForInstallation.Selected)
 					{
-						// The air device list is replaced for each selected unit and kept for
-						// unselected ones, so those may insert the previous unit's devices again.
+						// The air device list is made for each selected unit; unselected ones
+						// have none.
 						airDeviceList = CreateMcDatabaseComponentList(initialAhu2components.Ahu);
 
-						// Install central unit
+						// Install central unit; one that could not be placed is left out of
+						// linking and saving, and later units are still installed.
 						if (!InstallProduct(AHUForInstallation))
-							break;
+						{
+							AHUForInstallation.Selected = false;
+							continue;
+						}
 					}
 					if (mode == InstallViewMode.UPDATE && initialAhu2components.Ahu.UpdateAction != default(UpdateActions))
 					{	// Update central unit database 

@@ -229,9 +229,9 @@ namespace BelviLix.Plugins.CAD.UI
 		/// <summary>
 		/// The dialog runs in Update mode with validateSystems set to true. On OK, each original
 		/// unit is paired with its output by system type and replaced when marked Update, then its
-		/// children are removed. The unit itself is removed when the first output unit is marked
-		/// Remove. Components are then installed through InstallProducts in Update mode. On cancel
-		/// the view model is disposed and false is returned.
+		/// children are removed. The unit itself is removed when its output unit is marked Remove.
+		/// Components are then installed through InstallProducts in Update mode, and the view model
+		/// is disposed, as it is on cancel, where false is returned.
 		/// </summary>
 		public override bool OpenUpdateDialog(List<PluginAhu> originalAhus, AhuProject projectOut, CustomerData customerData)
 		{
@@ -259,12 +259,13 @@ namespace BelviLix.Plugins.CAD.UI
 
 					// Children are removed for every original unit, whatever its UpdateAction.
 					ahu.RemoveChildren(true);
-					if (projectOut.Ahus[0].UpdateAction == UpdateActions.Remove)
+					if (newAhu.UpdateAction == UpdateActions.Remove)
 					{
 						ahu.Remove();
 					}
 				}
 				InstallProducts(installProductViewModel.AhusAndComponentsVM, InstallViewMode.Update);
+				installProductViewModel.Dispose();
 				return true;
 			}
 			else
@@ -275,9 +276,9 @@ namespace BelviLix.Plugins.CAD.UI
 		}
 
 		/// <summary>
-		/// Uses the given units when they are not null and otherwise asks the user to pick. Only a
-		/// null result cancels, so an empty list produces an empty project. The check is
-		/// IsBelviLixLoaded alone, without the project requirement.
+		/// Uses the given units when they are not null and otherwise asks the user to pick. A null
+		/// or empty result cancels. The check is IsBelviLixLoaded alone, without the project
+		/// requirement.
 		/// </summary>
 		public AhuProject CommandUpdateAhu(List<BaseBelviLixAhu> ahusToUpdate, CustomerData customerData, bool separateInletAndOutlet = false)
 		{
@@ -298,7 +299,7 @@ namespace BelviLix.Plugins.CAD.UI
 						" air handling unit", true, customerData, false, separateInletAndOutlet);
 				}
 
-				if (selectedAhu == null)
+				if (selectedAhu == null || selectedAhu.Count == 0)
 				{
 					MessageBox.Show("There is not found any " + customerData.ManufacturerName + " part. Update command will be cancelled.", customerData.ApplicationNameAndVersion);
 					return null;
@@ -335,7 +336,7 @@ namespace BelviLix.Plugins.CAD.UI
 						" air handling unit", true, customerDataList, false, separateInletAndOutlet);
 				}
 
-				if (selectedAhu == null)
+				if (selectedAhu == null || selectedAhu.Count == 0)
 				{
 					MessageBox.Show("There is not found any " + customerDataList.FirstOrDefault()?.ManufacturerName + " part. Update command will be cancelled.");
 					return null;
@@ -549,17 +550,18 @@ namespace BelviLix.Plugins.CAD.UI
 					continue;
 				}
 				// install AHU
+				ductworkHandlesInstalled = new List<AirDevice>();
 				if (vm.Ahu.Selected)
 				{
-					// The device list is taken before the unit is installed; it is replaced only
-					// for selected units.
+					// The device list is taken before the unit is installed; units that are not
+					// selected have none.
 					ductworkHandlesInstalled = CreateMcDatabaseComponentList(vm.Ahu);
 					if (!InstallProduct(vm.Ahu))
 					{
-						// A failed unit install leaves the outer loop, so later units get no
-						// install, components or devices. Linking and saving below still run for
-						// every selected unit.
-						break;
+						// A unit that could not be placed gets no components or devices, and it is
+						// left out of the linking and saving below; later units are still installed.
+						vm.Ahu.Selected = false;
+						continue;
 					}
 				}
 				if (mode == InstallViewMode.Update && vm.Ahu.UpdateAction != UpdateActions.None)

@@ -43,7 +43,7 @@ namespace BelviLix.Plugins.CAD.UI
 				RibbonButton rbt = parameter as RibbonButton;
 				// The trailing space ends the command as Enter would; the call is asynchronous and
 				// echoes to the command line.
-				acDoc.SendStringToExecute(rbt.CommandParameter?.ToString() + " ", true, false, false);
+				acDoc?.SendStringToExecute(rbt.CommandParameter?.ToString() + " ", true, false, false);
 			}
 		}
 

@@ -59,8 +59,8 @@ namespace BelviLix.Plugins.CAD.UI
                 Autodesk.Windows.RibbonButton button = parameter as Autodesk.Windows.RibbonButton;
                 // Execute does not check CanExecute. The trailing space submits the text as Space
                 // does at the prompt. The flags activate the document, skip wrapping up an
-                // inactive one and suppress echoing.
-                document.SendStringToExecute(button.CommandParameter?.ToString() + " ", true, false, false);
+                // inactive one and suppress echoing. With no drawing open nothing is sent.
+                document?.SendStringToExecute(button.CommandParameter?.ToString() + " ", true, false, false);
             }
         }
     }

@@ -48,7 +48,8 @@ namespace BelviLix.Tests.CADUI
             foreach (var unit in new[] { first, second, notSelected }.SelectMany(a => new[] { a }.Concat(a.Childs)))
                 unit.CustomerData = customerData;
 
-            Call(application, "InstallProducts", ViewModels(first, second, notSelected), InstallViewMode.Install);
+            // The unit that is not selected comes after one whose database component is a device.
+            Call(application, "InstallProducts", ViewModels(first, notSelected, second), InstallViewMode.Install);
 
             var references = document.Database.Objects.OfType<BlockReference>().ToList();
             Assert.Equal(5, references.Count);

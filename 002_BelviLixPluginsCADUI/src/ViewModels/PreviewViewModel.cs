@@ -35,9 +35,9 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
         private GraphicsSystemPreview graphicsPreview = null;
         private BelviLix.Plugins.CAD.UI.GraphicsSystemPreviewControl graphicsPreviewControl = null;
         /// <summary>
-        /// This is the active document at construction. UpdatePreview locks and transacts on
-        /// whichever document is active at that moment but reads CurrentSpaceId from this one, so
-        /// the two are expected to match.
+        /// This is the active document at construction, whose graphics the preview uses.
+        /// UpdatePreview locks, transacts on and reads CurrentSpaceId from whichever document is
+        /// active at that moment.
         /// </summary>
         private Document document = null;
         private PluginAhu ahu = null;
@@ -138,6 +138,9 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
                 // nor cleared.
                 graphicsPreview.Dispose();
                 graphicsPreview = null;
+                foreach (Entity createdEntity in createdEntities)
+                    createdEntity.Dispose();
+                createdEntities.Clear();
 
                 GraphicsPreviewControl.Dispose();
                 GraphicsPreviewControl = null;
@@ -168,18 +171,22 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
                     return;
 
                 graphicsPreview.ErasePreview();
+                // The block reference and arrows made for the previous picture are released.
+                foreach (Entity createdEntity in createdEntities)
+                    createdEntity.Dispose();
+                createdEntities.Clear();
                 graphicsPreview.SetVisualStyle(VisualStyleType.Wireframe3D);
 
                 // Always reset entity with parameters which doesn't work odd below during creation reference entity.
                 var doc = Autodesk.AutoCAD.ApplicationServices.Core.
                                 Application.DocumentManager.MdiActiveDocument;
                 // Changing the database from modeless UI code needs a document lock. The current
-                // space is opened for write because arrows are appended to it.
+                // space is only read; the arrows are not appended to it.
                 using (var docLock = doc.LockDocument())
                 {
                     using (var tr = doc.TransactionManager.StartTransaction())
                     {
-                        DBObject blockTableRecordIdDbObject = tr.GetObject(document.Database.CurrentSpaceId, OpenMode.ForWrite);
+                        DBObject blockTableRecordIdDbObject = tr.GetObject(doc.Database.CurrentSpaceId, OpenMode.ForRead);
                         BlockTableRecord btr = blockTableRecordIdDbObject as BlockTableRecord;
 
                         Entity previewEntity = null;
@@ -270,7 +277,6 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
                                     m = blockRef.BlockTransform;
 
                                     previewEntity = blockRef;
-                                    graphicsPreview.AddEntity(previewEntity);
 
                                     createdEntities.Add(previewEntity);
                                     graphicsPreview.AddEntity(previewEntity);
@@ -288,20 +294,19 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
                         if (previewEntity != null && btr != null)
                         {
                             // Customer colours for the four duct system types go to
-                            // CreateAirflowArrows, where a null colour falls back to the default
-                            // for that system type.
+                            // CreateAirflowArrows, where a null colour, as for a unit without
+                            // customer data, falls back to the default for that system type.
                             List<Entity> arrows = CreateAirflowArrows(m,
-                                ahu.CustomerData.SupplySystemColor,
-                                ahu.CustomerData.OutdoorSystemColor,
-                                ahu.CustomerData.ExtractSystemColor,
-                                ahu.CustomerData.ExhaustSystemColor);
+                                ahu.CustomerData?.SupplySystemColor,
+                                ahu.CustomerData?.OutdoorSystemColor,
+                                ahu.CustomerData?.ExtractSystemColor,
+                                ahu.CustomerData?.ExhaustSystemColor);
 
                             foreach (Entity arrow in arrows)
                             {
                                 createdEntities.Add(arrow);
-                                // Each arrow is appended to the current space and tracked before
-                                // it is added to the preview.
-                                btr.AppendEntity(arrow);
+                                // Each arrow is tracked before it is added to the preview; it
+                                // stays out of the drawing.
                                 graphicsPreview.AddEntity(arrow);
                             }
 
@@ -311,8 +316,8 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
                             graphicsPreview.ZoomView(0.8);
                         }
 
-                        // The commit also runs when nothing was found, so the appended arrows and
-                        // any inserted block persist beyond this transaction.
+                        // The commit also runs when nothing was found, so any inserted block
+                        // persists beyond this transaction.
                         tr.Commit();
                     }
                 }
