@@ -10,7 +10,7 @@ using System.Windows;
 namespace BelviLix.Plugins.CAD.UI.Views
 {
     /// <summary>
-    /// Interaction logic for TalneFenCADInstallView.xaml
+    /// Interaction logic for CADInstallView.xaml
     /// </summary>
     public partial class CADInstallView : Window
     {
