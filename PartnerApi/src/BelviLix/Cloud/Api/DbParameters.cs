@@ -64,7 +64,7 @@ namespace BelviLix.Cloud.Api
                 classId = MagiQpdSrvClassId;
 
             return string.Format("{0}{1}", ProductClassPrefix,
-                (int)classId);
+                classId);
         }
     }
 }

@@ -52,9 +52,8 @@ namespace BelviLix.Cloud.Api
                 // Only the first product is searched. The "RFA" test ignores case, but the
                 // platform year must match exactly as text. For example, a Type containing "rfa"
                 // and "2025" matches platformVersion "2025".
-                RestAttachment x = Products.First().Attachments.First(attachment
-                    => attachment.Type.ToUpper().Contains("RFA") && attachment.Type.Contains(platformVersion));
-                return x.Uri;
+                return Products.First().Attachments.First(attachment
+                    => attachment.Type.ToUpper().Contains("RFA") && attachment.Type.Contains(platformVersion)).Uri;
             }
             catch (Exception ex)
             {
@@ -77,11 +76,11 @@ namespace BelviLix.Cloud.Api
                     // are never examined.
                     if (productClass.Name.Contains(DbParameters.ProductClassPrefix))
                     {
-                        var test = productClass.Name.Replace(DbParameters.ProductClassPrefix, string.Empty);
+                        var classNumber = productClass.Name.Replace(DbParameters.ProductClassPrefix, string.Empty);
 
                         // Strips the prefix and parses what is left. A non-numeric remainder gives
                         // 0, the same as no match, so 0 means the class was not found.
-                        return int.TryParse(test, out int _class) ? _class : 0;
+                        return int.TryParse(classNumber, out int classId) ? classId : 0;
                     }
                 }
 
