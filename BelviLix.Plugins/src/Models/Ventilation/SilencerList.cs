@@ -76,25 +76,25 @@ namespace BelviLix.Plugins.Models.Ventilation
             {
                 try
                 {
-                    // maxSoundLevel holds an index, not a level. On ties the first entry wins, and
-                    // if no total is above 0 it stays at 0.
-                    var maxSoundLevel = 0;
-                    var maxIndex = 0;
-                    var soundLevel = 0.0;
+                    // On ties the first entry wins, and if no total is above 0 the index stays
+                    // at 0.
+                    var maxSoundLevelIndex = 0;
+                    var index = 0;
+                    var maxSoundLevel = 0.0;
 
                     foreach (var item in DuctData)
                     {
-                        if (item.SoundsDbTotal > soundLevel)
+                        if (item.SoundsDbTotal > maxSoundLevel)
                         {
-                            soundLevel = item.SoundsDbTotal;
-                            maxSoundLevel = maxIndex;
+                            maxSoundLevel = item.SoundsDbTotal;
+                            maxSoundLevelIndex = index;
                         }
-                        maxIndex++;
+                        index++;
                     }
 
                     // With an empty DuctData this index throws, so the catch returns empty and the
                     // element is left out.
-                    return DuctData[maxSoundLevel].SoundsDb;
+                    return DuctData[maxSoundLevelIndex].SoundsDb;
                 }
                 catch
                 {
