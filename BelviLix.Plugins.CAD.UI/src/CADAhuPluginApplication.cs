@@ -436,24 +436,19 @@ namespace BelviLix.Plugins.CAD.UI
 		/// </summary>
 		protected override bool MapComponentsToAhu(PluginAhu selectedAhu, PluginAhu newAhu)
 		{
-			bool mapComponentsToAhu;
 			if (selectedAhu.Childs.FindAll((PluginAhu component) => component.UpdateAction == UpdateActions.Remove).Count > 0 || newAhu.Childs.Count > selectedAhu.Childs.Count)
 			{
-				foreach (PluginAhu pluginAhu in (List<PluginAhu>)newAhu.Childs)
+				foreach (PluginAhu pluginAhu in newAhu.Childs)
 				{
 					BelviLixAhuComponent belviLixAhuComponent = pluginAhu as BelviLixAhuComponent;
 					if (belviLixAhuComponent != null)
 					{
-						belviLixAhuComponent.ParentHandle = ((BaseBelviLixAhu)((BelviLixAhu)selectedAhu)).Handle;
+						belviLixAhuComponent.ParentHandle = ((BelviLixAhu)selectedAhu).Handle;
 					}
 				}
-				mapComponentsToAhu = true;
+				return true;
 			}
-			else
-			{
-				mapComponentsToAhu = false;
-			}
-			return mapComponentsToAhu;
+			return false;
 		}
 
 		private bool? ShowInstallDialog(CADInstallViewModel autoCADInstallVM, InstallViewMode viewMode)
@@ -531,8 +526,7 @@ namespace BelviLix.Plugins.CAD.UI
 			// it.
 			SetDeviceTypeForRoofFan(project.AirDevices);
 
-			var dialogResult = ventilationCADService.SelectProductProperties(CollectAirDevicesForAirHandlingUnits(ahusAndComponents, project), config);
-			return dialogResult;
+			return ventilationCADService.SelectProductProperties(CollectAirDevicesForAirHandlingUnits(ahusAndComponents, project), config);
 		}
 		/// <summary>
 		/// The first pass handles each BelviLixAhu view model: it installs the unit, then its
@@ -542,7 +536,7 @@ namespace BelviLix.Plugins.CAD.UI
 		private void InstallProducts(List<InstallPluginAhuViewModel> installPluginAhuViewModel, InstallViewMode mode = InstallViewMode.Install)
 		{
 			var ahuByDrawingID = new Dictionary<string, List<BelviLixAhu>>();
-			var ductworkHandlesInstalled = new List<AirDevice>();
+			var mcDatabaseAirDevices = new List<AirDevice>();
 			foreach (var vm in installPluginAhuViewModel)
 			{
 				if (vm.Ahu is BelviLixAhu == false)
@@ -550,12 +544,12 @@ namespace BelviLix.Plugins.CAD.UI
 					continue;
 				}
 				// install AHU
-				ductworkHandlesInstalled = new List<AirDevice>();
+				mcDatabaseAirDevices = new List<AirDevice>();
 				if (vm.Ahu.Selected)
 				{
 					// The device list is taken before the unit is installed; units that are not
 					// selected have none.
-					ductworkHandlesInstalled = CreateMcDatabaseComponentList(vm.Ahu);
+					mcDatabaseAirDevices = CreateMcDatabaseComponentList(vm.Ahu);
 					if (!InstallProduct(vm.Ahu))
 					{
 						// A unit that could not be placed gets no components or devices, and it is
@@ -597,9 +591,9 @@ namespace BelviLix.Plugins.CAD.UI
 				// install as dxf air devices
 				var ventilationCADService = new VentilationCADService();
 
-				if (ductworkHandlesInstalled.Count > 0)
+				if (mcDatabaseAirDevices.Count > 0)
 				{
-					foreach (var device in ductworkHandlesInstalled)
+					foreach (var device in mcDatabaseAirDevices)
 					{
 						ventilationCADService.InsertAirDevice(device, InsertMode.Import);
 					}
@@ -617,19 +611,19 @@ namespace BelviLix.Plugins.CAD.UI
 
 			}
 
-			var list = new List<BelviLixAhu>();
+			var selectedAhus = new List<BelviLixAhu>();
 			foreach (var vm in installPluginAhuViewModel)
 			{
 				if (vm.Ahu is BelviLixAhu && vm.Ahu.Selected)
 				{
-					list.Add(vm.Ahu as BelviLixAhu);
+					selectedAhus.Add(vm.Ahu as BelviLixAhu);
 				}
 			}
-			foreach (BelviLixAhu ahu in list)
+			foreach (BelviLixAhu ahu in selectedAhus)
 			{
 				if (!ahuByDrawingID.ContainsKey(ahu.ID))
 				{
-					List<BelviLixAhu> ahusWithSameID = list.FindAll((BelviLixAhu ah) => ah.ID == ahu.ID);
+					List<BelviLixAhu> ahusWithSameID = selectedAhus.FindAll((BelviLixAhu ah) => ah.ID == ahu.ID);
 					if (ahusWithSameID.Count > 1)
 					{
 						foreach (BelviLixAhu ahuWithSameID in ahusWithSameID)
@@ -644,7 +638,7 @@ namespace BelviLix.Plugins.CAD.UI
 					}
 				}
 			}
-			foreach (BelviLixAhu ahu in list)
+			foreach (BelviLixAhu ahu in selectedAhus)
 			{
 				ahu.SaveAhu();
 			}
@@ -677,7 +671,7 @@ namespace BelviLix.Plugins.CAD.UI
 					continue;
 				}
 
-				var instances = ((BaseBelviLixAhu)viewModel.Ahu).Instances;
+				var instances = ahu.Instances;
 
 				if (instances.Count == 0)
 				{
@@ -686,37 +680,37 @@ namespace BelviLix.Plugins.CAD.UI
 
 				foreach (var airDevice in project.AirDevices)
 				{
-					var device = instances.Where(inst =>
+					var matchingInstances = instances.Where(inst =>
 						airDevice.Variants.Any(v => v.ProductCodeAll.Equals(inst.VariantId))).ToList();
-					if (device.Count == 0)
+					if (matchingInstances.Count == 0)
 						continue;
 
-					foreach (var instance in device)
+					foreach (var instance in matchingInstances)
 					{
 						// Fans are cloned as Fan so the copy keeps its runtime type.
-						var newFan = airDevice is Fan ? BelviLix.Plugins.Utils.DeepCloneSlow<Fan>(airDevice as Fan) :
+						var newDevice = airDevice is Fan ? BelviLix.Plugins.Utils.DeepCloneSlow<Fan>(airDevice as Fan) :
 							BelviLix.Plugins.Utils.DeepCloneSlow<AirDevice>(airDevice);
 						// Assigned after the clone, so the clone refers to the same stream object
 						// as the source device.
-						newFan.QpdMemoryStream = airDevice.QpdMemoryStream;
-						newFan.DeviceType = airDevice.DeviceType;
+						newDevice.QpdMemoryStream = airDevice.QpdMemoryStream;
+						newDevice.DeviceType = airDevice.DeviceType;
 
-						var newFanVariant = newFan.Variants?.FirstOrDefault(v =>
+						var newVariant = newDevice.Variants?.FirstOrDefault(v =>
 							v.ProductCodeAll.Equals(instance.VariantId));
 
-						if (newFanVariant == null)
+						if (newVariant == null)
 						{
 							continue;
 						}
 
 						// The chosen variant is marked selected and takes the instance's airflow
 						// before the other variants are stripped.
-						newFanVariant.Selected = "1";
-						newFanVariant.AirFlow = (float)instance.AirFlow;
+						newVariant.Selected = "1";
+						newVariant.AirFlow = (float)instance.AirFlow;
 
-						newFan.Variants?.RemoveAll(v => !v.ProductCodeAll.Equals(instance.VariantId));
-						ahu.AirDevices.Add(newFan);
-						airDevices.Add(newFan);
+						newDevice.Variants?.RemoveAll(v => !v.ProductCodeAll.Equals(instance.VariantId));
+						ahu.AirDevices.Add(newDevice);
+						airDevices.Add(newDevice);
 					}
 				}
 			}
@@ -771,8 +765,7 @@ namespace BelviLix.Plugins.CAD.UI
 			try
 			{
 				string cuixPath = CustomerData.GetCUIXFilePath();
-				string pathToCuix = cuixPath;
-				if (System.IO.File.Exists(pathToCuix))
+				if (System.IO.File.Exists(cuixPath))
 				{
 					try
 					{
