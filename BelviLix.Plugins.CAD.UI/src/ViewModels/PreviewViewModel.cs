@@ -186,8 +186,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
                 {
                     using (var tr = doc.TransactionManager.StartTransaction())
                     {
-                        DBObject blockTableRecordIdDbObject = tr.GetObject(doc.Database.CurrentSpaceId, OpenMode.ForRead);
-                        BlockTableRecord btr = blockTableRecordIdDbObject as BlockTableRecord;
+                        BlockTableRecord btr = tr.GetObject(doc.Database.CurrentSpaceId, OpenMode.ForRead) as BlockTableRecord;
 
                         Entity previewEntity = null;
                         // This value is used only when previewEntity is set, and every branch that
@@ -220,19 +219,19 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
                                     // the entity.
                                     m = ACADUtils.DotNetMatrixToAcadMatrix(ahu.GetTransformationMatrix());
                                     // Create custom extents
-                                    System.Windows.Media.Media3D.Point3D minpoints = new System.Windows.Media.Media3D.Point3D();
-                                    System.Windows.Media.Media3D.Point3D maxpoints = new System.Windows.Media.Media3D.Point3D();
+                                    Point3D minpoints = new Point3D();
+                                    Point3D maxpoints = new Point3D();
 
                                     if (mcUtils.GetPartCustomExtents(ahu.Handle, ref minpoints, ref maxpoints))
                                     {
 
                                         minpoints = ahu.GetTransformationMatrix().Transform(minpoints);
                                         maxpoints = ahu.GetTransformationMatrix().Transform(maxpoints);
-                                        graphicsPreview.AddEntity(entity as Entity, minpoints, maxpoints);
+                                        graphicsPreview.AddEntity(previewEntity, minpoints, maxpoints);
                                     }
                                     else
                                     {
-                                        graphicsPreview.AddEntity(entity as Entity);
+                                        graphicsPreview.AddEntity(previewEntity);
                                     }
                                 }
                             }
@@ -252,13 +251,6 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
 
                                 if (!ahu.DxfBlockCreatedOnce)
                                 {
-                                    string applicationName = string.Empty;
-
-                                    if (ahu.CustomerData != null)
-                                    {
-                                        applicationName = ahu.CustomerData.ApplicationName;
-                                    }
-
                                     // The DXF is read from the customer application's temporary
                                     // file location, not from the bare stored name.
                                     string validDxfName = CustomerSpecificData.GetApplicationTempFilePath(ahu.DxfFileName);
@@ -336,7 +328,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
         /// its entities to the shared list by ref. Every arrow uses the fixed size 500, the block
         /// transform and a colour resolved per connection.
         /// </summary>
-        private List<Entity> CreateAirflowArrows(Matrix3d block_m, Color? supplySystem = null, Color? outdoorSystem = null, Color? extractSystem = null, Color? exhaustSystem = null)
+        private List<Entity> CreateAirflowArrows(Matrix3d blockTransform, Color? supplySystem = null, Color? outdoorSystem = null, Color? extractSystem = null, Color? exhaustSystem = null)
         {
             var arrows = new List<Entity>();
 
@@ -350,7 +342,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
             double height = 500;
             // The CAD matrix is converted to the WPF Matrix3D type that UpdateWCS accepts. Each
             // connection is updated with it before its Position, Direction and Normal are read.
-            Matrix3D m = ACADUtils.AcadMatrixToDotNetMatrix(block_m);
+            Matrix3D m = ACADUtils.AcadMatrixToDotNetMatrix(blockTransform);
 
             foreach (BelviLixAhuConnection connection in ahu.Connections)
             {
@@ -381,7 +373,7 @@ namespace BelviLix.Plugins.CAD.UI.ViewModels
 
                 // The RGB colour becomes a CAD colour index. The flow-inside flag is passed only
                 // for full units; for components it is always false.
-                ACADUtils.CreateArrow(ref arrows, connection.Position, connection.Direction, connection.Normal, height, (int)ACADUtils.GetACADColorIndexFromRGB(color), connection.IsFlowInsideUnit() && !ahu.IsComponent);
+                ACADUtils.CreateArrow(ref arrows, connection.Position, connection.Direction, connection.Normal, height, ACADUtils.GetACADColorIndexFromRGB(color), connection.IsFlowInsideUnit() && !ahu.IsComponent);
             }
             return arrows;
         }
