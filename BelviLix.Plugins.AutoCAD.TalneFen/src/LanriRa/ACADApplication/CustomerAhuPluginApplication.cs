@@ -59,8 +59,7 @@ namespace LanriRa.ACADApplication
         {
             try
             {
-                const string baseKey = "Solribex";
-                this.CustomerData = CustomerData.CreateCustomerData(baseKey, "00000000-0000-0000-0000-000000000000", ThisPluginName, GetAssemblyPluginVersion<CustomerAhuPluginApplication>(), GetApplicationId<CustomerAhuPluginApplication>(), AhuDimensioningSoftwareName, "YOUR_APPLICATION_KEY", GetClientId<CustomerAhuPluginApplication>(), GetClientKey<CustomerAhuPluginApplication>());
+                this.CustomerData = CustomerData.CreateCustomerData(CustomerName, "00000000-0000-0000-0000-000000000000", ThisPluginName, GetAssemblyPluginVersion<CustomerAhuPluginApplication>(), GetApplicationId<CustomerAhuPluginApplication>(), AhuDimensioningSoftwareName, "YOUR_APPLICATION_KEY", GetClientId<CustomerAhuPluginApplication>(), GetClientKey<CustomerAhuPluginApplication>());
                 // These are the names the plugin uses for its data records in the drawing.
                 this.CustomerData.XRecordApplicationName = "TalneFenBelviLixPlugin";
                 this.CustomerData.XRecordVariableName = "TalneFenBelviLixPluginData";
@@ -283,7 +282,7 @@ namespace LanriRa.ACADApplication
                 List<string> warningTexts = new List<string>();
                 // Warnings from all selected units are collected into one list, so several units
                 // produce one combined report.
-                elements.ForEach(a => warningTexts.AddRange(((BelviLix.Plugins.Models.AHU.PluginAhu)a).Validate(customerData, false)));
+                elements.ForEach(a => warningTexts.AddRange(a.Validate(customerData, false)));
 
                 if (warningTexts.Count > 0)
                 {
